@@ -50,7 +50,7 @@ namespace 新版校级报名管理系统.KSAssign
 
                 init_icon();
 
-                show_kspcview(this.mainFrm.unit_tbl.unit_id, this.mainFrm.test_tbl.year_id, this.mainFrm.test_tbl.year_no, this.mainFrm.test_tbl.test_type);
+                show_kspcview(mainFrm.unit_tbl.unit_id, mainFrm.test_tbl.year_id, mainFrm.test_tbl.year_no, mainFrm.test_tbl.test_type);
             
                 show_kstimeview();
 
@@ -63,7 +63,7 @@ namespace 新版校级报名管理系统.KSAssign
                 kspcbox.Text = kspc.ToString();
 
               
-                show_testnoview(this.mainFrm.unit_tbl.unit_id, this.mainFrm.test_tbl.year_id, this.mainFrm.test_tbl.year_no, this.mainFrm.test_tbl.test_type, kspc);
+                show_testnoview(mainFrm.unit_tbl.unit_id, mainFrm.test_tbl.year_id, mainFrm.test_tbl.year_no, mainFrm.test_tbl.test_type, kspc);
 
                 help_txt.Text = "说明：1）正常情况下选择考场，再选择时间，点击保存即可；\r\n      2）若提示同一时间段同一实验室不允许有多次考试安排，则需把这些考场换时间。";
 
@@ -197,7 +197,7 @@ namespace 新版校级报名管理系统.KSAssign
                 int ks_pc = Convert_Cls.get_fieldvalue_int_0(kspcview.Rows[e.RowIndex].Cells["批次"].Value);
                 kspcbox.Text = ks_pc.ToString();
 
-                show_testnoview(this.mainFrm.unit_tbl.unit_id, this.mainFrm.test_tbl.year_id, this.mainFrm.test_tbl.year_no, this.mainFrm.test_tbl.test_type, ks_pc);
+                show_testnoview(mainFrm.unit_tbl.unit_id, mainFrm.test_tbl.year_id, mainFrm.test_tbl.year_no, mainFrm.test_tbl.test_type, ks_pc);
             }
             catch
             {
@@ -211,7 +211,7 @@ namespace 新版校级报名管理系统.KSAssign
         {
             try
             {
-                if (!this.mainFrm.course_tbl.check_ksdata())
+                if (!mainFrm.course_tbl.check_ksdata())
                 {
                     MessageBox.Show("无法读取考试参数。");
                     return;
@@ -288,7 +288,7 @@ namespace 新版校级报名管理系统.KSAssign
                     string test_no = Convert_Cls.get_fieldvalue_str(row["test_no"]);
 
                     Test_Mess_Tbl tbl = new Test_Mess_Tbl();
-                    DataTable dt = tbl.select_Test_Mess_Tbl_row(this.mainFrm.unit_tbl.unit_id, this.mainFrm.test_tbl.year_id, this.mainFrm.test_tbl.year_no, this.mainFrm.test_tbl.test_type, test_no);
+                    DataTable dt = tbl.select_Test_Mess_Tbl_row(mainFrm.unit_tbl.unit_id, mainFrm.test_tbl.year_id, mainFrm.test_tbl.year_no, mainFrm.test_tbl.test_type, test_no);
                     if (dt == null)
                     {
                         MessageBox.Show("检查实验室列表时发生异常。", "系统警告", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -300,19 +300,19 @@ namespace 新版校级报名管理系统.KSAssign
 
                     if (dt.Rows.Count < 1)
                     {
-                        bj = tbl.insert_Test_Mess_Tbl(this.mainFrm.unit_tbl.unit_id, this.mainFrm.test_tbl.year_id, this.mainFrm.test_tbl.year_no, this.mainFrm.test_tbl.test_type, test_no, kstime.test_date, kstime.test_time);
+                        bj = tbl.insert_Test_Mess_Tbl(mainFrm.unit_tbl.unit_id, mainFrm.test_tbl.year_id, mainFrm.test_tbl.year_no, mainFrm.test_tbl.test_type, test_no, kstime.test_date, kstime.test_time);
 
                         Student_Mess_Tbl mess = new Student_Mess_Tbl();
-                        mess.update_Student_Mess_Tbl_kspc(this.mainFrm.unit_tbl.unit_id, this.mainFrm.test_tbl.year_id, this.mainFrm.test_tbl.year_no, this.mainFrm.test_tbl.test_type, test_no, kstime.idx);
+                        mess.update_Student_Mess_Tbl_kspc(mainFrm.unit_tbl.unit_id, mainFrm.test_tbl.year_id, mainFrm.test_tbl.year_no, mainFrm.test_tbl.test_type, test_no, kstime.idx);
 
                     }
                     else
                     {
-                        bj = tbl.update_Test_Mess_Tbl_testtime(this.mainFrm.unit_tbl.unit_id, this.mainFrm.test_tbl.year_id, this.mainFrm.test_tbl.year_no, this.mainFrm.test_tbl.test_type, test_no, kstime.test_date, kstime.test_time);
+                        bj = tbl.update_Test_Mess_Tbl_testtime(mainFrm.unit_tbl.unit_id, mainFrm.test_tbl.year_id, mainFrm.test_tbl.year_no, mainFrm.test_tbl.test_type, test_no, kstime.test_date, kstime.test_time);
 
                     
                         Student_Mess_Tbl mess = new Student_Mess_Tbl();
-                        mess.update_Student_Mess_Tbl_kspc(this.mainFrm.unit_tbl.unit_id, this.mainFrm.test_tbl.year_id, this.mainFrm.test_tbl.year_no, this.mainFrm.test_tbl.test_type, test_no, kstime.idx);
+                        mess.update_Student_Mess_Tbl_kspc(mainFrm.unit_tbl.unit_id, mainFrm.test_tbl.year_id, mainFrm.test_tbl.year_no, mainFrm.test_tbl.test_type, test_no, kstime.idx);
 
                     }
                     if (bj > 0)
@@ -322,9 +322,9 @@ namespace 新版校级报名管理系统.KSAssign
 
                 }
             }
-            show_kspcview(this.mainFrm.unit_tbl.unit_id, this.mainFrm.test_tbl.year_id, this.mainFrm.test_tbl.year_no, this.mainFrm.test_tbl.test_type);
+            show_kspcview(mainFrm.unit_tbl.unit_id, mainFrm.test_tbl.year_id, mainFrm.test_tbl.year_no, mainFrm.test_tbl.test_type);
 
-            show_testnoview(this.mainFrm.unit_tbl.unit_id, this.mainFrm.test_tbl.year_id, this.mainFrm.test_tbl.year_no, this.mainFrm.test_tbl.test_type, ks_pc);
+            show_testnoview(mainFrm.unit_tbl.unit_id, mainFrm.test_tbl.year_id, mainFrm.test_tbl.year_no, mainFrm.test_tbl.test_type, ks_pc);
 
 
             MessageBox.Show("已为" + num + "个场次修改考试时间。", "系统警告", MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Lib_OleDb;
 using System.Data.OleDb;
 using 新版校级报名管理系统.Tbl;
 

@@ -43,7 +43,7 @@ public string error = "";
       {
           try
           {
-              string file=System.IO.Path.Combine(app_path,@"sysdat\"+lic_file);
+              string file=System.IO.Path.Combine(app_path,@"sysdat/"+lic_file);
               string def_str = 新版校级报名管理系统.Interface.FIO.DecryptFile2Str(file);
               xml = new 新版校级报名管理系统.Interface.XML();
               xml.root_lab = "bmxt";
@@ -70,7 +70,7 @@ public string error = "";
       {
           try
           {
-              string file = System.IO.Path.Combine(app_path, @"sysdat\" + lic_file);
+              string file = System.IO.Path.Combine(app_path, @"sysdat/" + lic_file);
               string def_str = 新版校级报名管理系统.Interface.FIO.DecryptFile2Str(file);
               xml = new 新版校级报名管理系统.Interface.XML();
               xml.root_lab = "bmxt";

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using 新版校级报名管理系统.Access;
 using 新版校级报名管理系统.Interface;
 using 新版校级报名管理系统.Tbl;
 

@@ -2,13 +2,10 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using 新版校级报名管理系统.Interface;
-using 新版校级报名管理系统.Print;
 using System.Globalization;
 using 新版校级报名管理系统.Tbl;
 using System.Data;
 using System.Data.OleDb;
-using 新版校级报名管理系统.Sql;
-using 新版校级报名管理系统.配置文件;
 
 namespace 新版校级报名管理系统.StudManage
 {
