@@ -224,7 +224,7 @@ namespace 新版校级报名管理系统.ParamSet
             // 实验室电话
             // 
             this.实验室电话.HeaderText = "实验室人电话";
-            this.实验室电话.Name = "实验室电话";
+            this.实验室电话.Name = "实验室人电话";
             // 
             // Email
             // 

@@ -89,7 +89,7 @@ namespace 新版校级报名管理系统.ParamSet
                     unitview.Rows[rowid].Cells["联系人"].Value = Convert_Cls.get_fieldvalue_str(dr["Contact"]);
                     unitview.Rows[rowid].Cells["电话"].Value = Convert_Cls.get_fieldvalue_str(dr["Phone"]);
                     unitview.Rows[rowid].Cells["实验室联系人"].Value = Convert_Cls.get_fieldvalue_str(dr["lab_Contact"]);
-                    unitview.Rows[rowid].Cells["实验室电话"].Value = Convert_Cls.get_fieldvalue_str(dr["lab_Phone"]);
+                    unitview.Rows[rowid].Cells["实验室人电话"].Value = Convert_Cls.get_fieldvalue_str(dr["lab_Phone"]);
                     unitview.Rows[rowid].Cells["Email"].Value = Convert_Cls.get_fieldvalue_str(dr["Email"]);
                     b_default = Convert_Cls.get_fieldvalue_int_0(dr["b_default"]);
                     if (b_default == 1)
@@ -397,7 +397,7 @@ namespace 新版校级报名管理系统.ParamSet
                 unitview.Rows[rowid].Cells["联系人"].Value = "";
                 unitview.Rows[rowid].Cells["电话"].Value = "";
                 unitview.Rows[rowid].Cells["实验室联系人"].Value = "";
-                unitview.Rows[rowid].Cells["实验室电话"].Value = "";
+                unitview.Rows[rowid].Cells["实验室人电话"].Value = "";
                 unitview.Rows[rowid].Cells["Email"].Value = "";
                 unitview.Rows[rowid].Cells["当前校区"].Value = true;
                 unitview.Rows[rowid].Cells["保存"].Value = "保存";
