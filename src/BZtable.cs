@@ -379,8 +379,8 @@ namespace 新版校级报名管理系统.scoreManage
                            if (pfile_name.Length > 0)
                            {
 
-                               string photo_file = Application.StartupPath + @"\StudPhoto\";
-                               photo_file = photo_file + table_name + @"\" + pfile_name;
+                               string photo_file = Application.StartupPath + @"/StudPhoto/";
+                               photo_file = photo_file + table_name + @"/" + pfile_name;
                                if (System.IO.File.Exists(photo_file))
                                {
                                    has_sum++;
@@ -498,7 +498,7 @@ namespace 新版校级报名管理系统.scoreManage
                 msgfrm.setmsg("开始生成办证数据...");
                 System.Threading.Thread.Sleep(1000);
                 
-                string db_file = Application.StartupPath + @"\CERTData\" + this.file_name + ".xls";
+                string db_file = Application.StartupPath + @"/CERTData/" + this.file_name + ".xls";
 
                 // 第二步，复制空白模版到指定Excel办证数据
                 copy_db_file(db_file);
@@ -527,7 +527,7 @@ namespace 新版校级报名管理系统.scoreManage
                 {
                     dbconn.dbclose();
                 }
-                string new_path = this.Save_path + @"\" + this.file_name + ".xls";
+                string new_path = this.Save_path + @"/" + this.file_name + ".xls";
                 copy_mk_excel(db_file, new_path);
 
                return true;
@@ -714,7 +714,7 @@ namespace 新版校级报名管理系统.scoreManage
         {
             try
             {
-                string old_db = Application.StartupPath + @"\DB\考生申请领证模版.xls";
+                string old_db = Application.StartupPath + @"/DB/考生申请领证模版.xls";
                 if (!System.IO.File.Exists(old_db))
                 {
                     return false;
@@ -818,13 +818,13 @@ namespace 新版校级报名管理系统.scoreManage
         {
             try
             {
-                string save_path = Save_path + @"\"+ file_name +"相片";
+                string save_path = Save_path + @"/"+ file_name +"相片";
                 FIO.create_dir(save_path);
                 if (!System.IO.Directory.Exists(save_path))
                 {
                     return false;
                 }
-                string photo_path = Application.StartupPath + @"\StudPhoto\";
+                string photo_path = Application.StartupPath + @"/StudPhoto/";
                 this.msgpanel.Visible = true;
                 this.msgpanel.Refresh();
                 System.Threading.Thread.Sleep(10);
@@ -843,11 +843,11 @@ namespace 新版校级报名管理系统.scoreManage
                     string photo_file = Convert_Cls.get_fieldvalue_str(r["photofile_name"]);
                     string table_name = Convert_Cls.get_fieldvalue_str(r["KS_year"])
                         + Convert_Cls.get_fieldvalue_str(r["KS_xh"]) + "tgx";
-                    string new_photo_file = save_path + @"\" + photo_file;
+                    string new_photo_file = save_path + @"/" + photo_file;
                     if (photo_file.Length > 0)
                     {
                         string old_photo_file = photo_path + table_name
-                            + @"\" + photo_file;
+                            + @"/" + photo_file;
                         if (System.IO.File.Exists(old_photo_file))
                         {
                             System.IO.File.Copy(old_photo_file, new_photo_file,true);

@@ -738,7 +738,7 @@ namespace 新版校级报名管理系统.PrintData
 			s=row["准考证号"].ToString();
 			myGrap.Graphics.DrawString(s,mFontD,aBrush,mstl.Test_ID,stringFormat);
 
-			var test_path=Path.Combine(Application.StartupPath,"Studphoto");
+			var test_path=Path.Combine(Application.StartupPath,"StudPhoto");
 			test_path=Path.Combine(test_path,mainFrm.unit_tbl.unit_id);
 			string photo_file_name=Convert_Cls.get_fieldvalue_str(row["相片"]);
 			try

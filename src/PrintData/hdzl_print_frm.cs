@@ -1008,7 +1008,7 @@ namespace 新版校级报名管理系统.PrintData
             myGrap.Graphics.DrawString(Content, myFont2, myBrush, certLocate.QM);
             System.Drawing.Image Cert_Photo_View;
             string photo_file = Convert_Cls.get_fieldvalue_str(stud_row["photo_file"]);
-            string filename = System.IO.Path.Combine(Application.StartupPath, "Studphoto");
+            string filename = System.IO.Path.Combine(Application.StartupPath, "StudPhoto");
             filename = System.IO.Path.Combine(filename, mainFrm.unit_tbl.unit_id);
             filename = System.IO.Path.Combine(filename, photo_file);
             try

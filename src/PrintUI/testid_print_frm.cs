@@ -1061,7 +1061,7 @@ namespace 新版校级报名管理系统.PrintData
             myGrap.Graphics.DrawString(PrintContent, hTextFont0, brush, cert.wechat_msg); 
 
             //获取打印照片文件
-            string studPhotofile = Path.Combine(Application.StartupPath, "Studphoto");
+            string studPhotofile = Path.Combine(Application.StartupPath, "StudPhoto");
             studPhotofile = Path.Combine(studPhotofile, mainFrm.unit_tbl.unit_id);
             string photo_file = Convert_Cls.get_fieldvalue_str(stud_row["photo_file"]);
             try

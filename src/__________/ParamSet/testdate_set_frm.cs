@@ -509,9 +509,9 @@ namespace 新版校级报名管理系统.ParamSet
 
         public bool save_xml()
         {
-            string backfile = Path.Combine(Application.StartupPath, @"sysdat\test.tmp");
-            string oldfile = Path.Combine(Application.StartupPath, @"sysdat\test.lic");
-            string bkfile = Path.Combine(Application.StartupPath, @"sysdat\bk\test_" + Format_Cls.format_datetime(DateTime.Now, 4).Replace(":", "_").Replace("-", "_").Replace(" ", "_") + ".bk");
+            string backfile = Path.Combine(Application.StartupPath, @"sysdat/test.tmp");
+            string oldfile = Path.Combine(Application.StartupPath, @"sysdat/test.lic");
+            string bkfile = Path.Combine(Application.StartupPath, @"sysdat/bk/test_" + Format_Cls.format_datetime(DateTime.Now, 4).Replace(":", "_").Replace("-", "_").Replace(" ", "_") + ".bk");
             FIO.copy_file(oldfile, bkfile, true);
             try
             {

@@ -199,7 +199,7 @@ namespace 新版校级报名管理系统.Updata
         {
             try
             {
-                string db_file = System.IO.Path.Combine(Application.StartupPath, "DB\\zhxin.mdb");
+                string db_file = System.IO.Path.Combine(Application.StartupPath, "DB/zhxin.mdb");
                 if (!System.IO.File.Exists(db_file))
                 {
                     return false;
@@ -432,7 +432,7 @@ namespace 新版校级报名管理系统.Updata
                 System.Windows.Forms.MessageBox.Show("已生成上报考生数据库，不能再次生成。", "系统警告", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                 return false;
             }
-            string db_file = System.IO.Path.Combine(Application.StartupPath, "UpZXData\\" + DB_FILENAME);
+            string db_file = System.IO.Path.Combine(Application.StartupPath, "UpZXData/" + DB_FILENAME);
             if (!System.IO.File.Exists(db_file))
             {
                 copy_db_file(db_file);
@@ -1112,7 +1112,7 @@ namespace 新版校级报名管理系统.Updata
             {
                 uptjlab.Text = "上报的考生数据库统计表";
                 uptjlab.Refresh();
-                string db_file = System.IO.Path.Combine(Application.StartupPath, "UpZXData\\" + DB_FILENAME);
+                string db_file = System.IO.Path.Combine(Application.StartupPath, "UpZXData/" + DB_FILENAME);
                 if (!System.IO.File.Exists(db_file))
                 {
                     toolStripLabel7.Visible = false;
@@ -1151,7 +1151,7 @@ namespace 新版校级报名管理系统.Updata
         {
             try
             {
-                string db_file = System.IO.Path.Combine(Application.StartupPath, "UpZXData\\" + DB_FILENAME);
+                string db_file = System.IO.Path.Combine(Application.StartupPath, "UpZXData/" + DB_FILENAME);
                 if (!System.IO.File.Exists(db_file))
                 {
                     copy_db_file(db_file);
@@ -1204,7 +1204,7 @@ namespace 新版校级报名管理系统.Updata
                 }
                 else
                 {
-                    string save_db = DB_PH_dir + "\\" + DB_FILENAME;
+                    string save_db = DB_PH_dir + "/" + DB_FILENAME;
                     FIO.copy_file(db_file, save_db, true);
                     if (!System.IO.File.Exists(save_db))
                     {
@@ -1269,7 +1269,7 @@ namespace 新版校级报名管理系统.Updata
             }
             string filename = mainFrm.test_tbl.year_id + mainFrm.test_tbl.year_no + "次" + mainFrm.test_tbl.test_type + "考试安排表.xls";
             string PH_DIRNAME = System.IO.Path.Combine(DB_PH_dir, filename);            
-            string strFile = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "DB\\考试安排表.xls");
+            string strFile = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "DB/考试安排表.xls");
             if (!System.IO.File.Exists(strFile))
             {
                 return;
@@ -1361,7 +1361,7 @@ namespace 新版校级报名管理系统.Updata
         public System.Data.DataTable get_student_mess()
         {
 
-            string db_file = System.IO.Path.Combine(Application.StartupPath, "UpZXData\\" + DB_FILENAME);
+            string db_file = System.IO.Path.Combine(Application.StartupPath, "UpZXData/" + DB_FILENAME);
             if (!System.IO.File.Exists(db_file) )
             {
                 System.Windows.Forms.MessageBox.Show("你未生成上报的数据库，无法进行本操作。", "系统警告", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);

@@ -784,11 +784,11 @@ namespace 新版校级报名管理系统.scoreManage
                 string old_file = "";
                 if (fs_way == 1)
                 {
-                    old_file = Path.Combine(Application.StartupPath, "DB\\考生成绩导入模版表.xls");
+                    old_file = Path.Combine(Application.StartupPath, "DB/考生成绩导入模版表.xls");
                 }
                 else if (fs_way == 2)
                 {
-                    old_file = Path.Combine(Application.StartupPath, "DB\\领证登记表模版.xls");
+                    old_file = Path.Combine(Application.StartupPath, "DB/领证登记表模版.xls");
                 }
 
                 if (!File.Exists(old_file))
