@@ -181,3 +181,11 @@ CREATE TABLE model (
     Apply_cert_time  DATETIME,
     IF_fz            BOOLEAN  NOT NULL DEFAULT 0
 );
+
+-- 办证上报记录：每个上报日期一行（由 BZ_record 读写），fz_time 为 2001-1-1 表示尚未发证
+CREATE TABLE BZ_record (
+    apply_time    DATETIME,
+    fz_time       DATETIME,
+    KS_PC         TEXT(255) COLLATE NOCASE,
+    apply_amount  INTEGER   DEFAULT 0
+);
