@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Mono.Data.Sqlite;
 using Xunit;
@@ -17,6 +18,15 @@ namespace SchoolBM.Tests
     public static class TestHelper
     {
         public static string app_dir { get { return Application.StartupPath; } }
+
+        [DllImport("__Internal")]
+        private static extern int mono_runtime_set_main_args(int argc, string[] argv);
+
+        static TestHelper()
+        {
+            //测试宿主不在程序目录中：令 Application.StartupPath 指向测试的输出目录，如同程序从这里启动
+            mono_runtime_set_main_args(1, new string[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SchoolBM.exe") });
+        }
 
         /// <summary>
         /// 由 DB/SchoolDB.sql 新建数据库、恢复考试参数文件，再按程序的启动过程打开；可选建立当前校区
