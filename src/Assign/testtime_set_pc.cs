@@ -338,7 +338,7 @@ namespace 新版校级报名管理系统.KSAssign
 
             using (SolidBrush b = new SolidBrush(Color.Black))
             {
-                e.Graphics.DrawString(Convert.ToString(rowNumber, System.Globalization.CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font, b, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
+                e.Graphics.DrawString(Convert.ToString(rowNumber, System.Globalization.CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font ?? Control.DefaultFont, b, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
             }
         }
 
@@ -349,7 +349,7 @@ namespace 新版校级报名管理系统.KSAssign
 
             using (SolidBrush b = new SolidBrush(Color.Black))
             {
-                e.Graphics.DrawString(Convert.ToString(rowNumber, System.Globalization.CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font, b, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
+                e.Graphics.DrawString(Convert.ToString(rowNumber, System.Globalization.CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font ?? Control.DefaultFont, b, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
             }
         }
 
@@ -360,7 +360,7 @@ namespace 新版校级报名管理系统.KSAssign
 
             using (SolidBrush b = new SolidBrush(Color.Black))
             {
-                e.Graphics.DrawString(Convert.ToString(rowNumber, System.Globalization.CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font, b, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
+                e.Graphics.DrawString(Convert.ToString(rowNumber, System.Globalization.CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font ?? Control.DefaultFont, b, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
             }
         }
 

@@ -1006,7 +1006,7 @@ namespace 新版校级报名管理系统.KSAssign
             using (SolidBrush brush = new SolidBrush(Color.Black))
             {
                 e.Graphics.DrawString(Convert.ToString(e.RowIndex + 1, System.Globalization.CultureInfo.CurrentUICulture)
-                    , e.InheritedRowStyle.Font, brush, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 4);
+                    , e.InheritedRowStyle.Font ?? Control.DefaultFont, brush, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 4);
             }
 
         }
@@ -1016,7 +1016,7 @@ namespace 新版校级报名管理系统.KSAssign
             using (SolidBrush brush = new SolidBrush(Color.Black))
             {
                 e.Graphics.DrawString(Convert.ToString(e.RowIndex + 1, System.Globalization.CultureInfo.CurrentUICulture)
-                    , e.InheritedRowStyle.Font, brush, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 4);
+                    , e.InheritedRowStyle.Font ?? Control.DefaultFont, brush, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 4);
             }
         }
 
@@ -1025,7 +1025,7 @@ namespace 新版校级报名管理系统.KSAssign
             using (SolidBrush brush = new SolidBrush(Color.Black))
             {
                 e.Graphics.DrawString(Convert.ToString(e.RowIndex + 1, System.Globalization.CultureInfo.CurrentUICulture)
-                    , e.InheritedRowStyle.Font, brush, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 4);
+                    , e.InheritedRowStyle.Font ?? Control.DefaultFont, brush, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 4);
             }
 
         }

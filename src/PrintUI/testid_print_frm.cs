@@ -1294,7 +1294,7 @@ namespace 新版校级报名管理系统.PrintData
             {
                 e.Graphics.DrawString((Convert.ToString((e.RowIndex + 1),
                     System.Globalization.CultureInfo.CurrentUICulture)),//行号
-                    e.InheritedRowStyle.Font, b,
+                    e.InheritedRowStyle.Font ?? Control.DefaultFont, b,
                     e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
             }
 

@@ -19,6 +19,8 @@ namespace 新版校级报名管理系统
         public static bool WIN_Bit = false;
         private static mainFrm main;
         private MenuStrip menu = new MenuStrip();
+        private StatusStrip status = new StatusStrip();
+        private ToolStripStatusLabel state_lab = new ToolStripStatusLabel();
 
         public mainFrm()
         {
@@ -37,17 +39,30 @@ namespace 新版校级报名管理系统
             add_item(m, "暂不安排学生设置", delegate { show_frm(new StudManage.noapstud_set_frm()); });
             add_item(m, "考生信息统计", delegate { show_frm(new KSAssign.kcap_tj_frm()); });
             m = add_menu("打印");
+            add_item(m, "考生准考证打印", delegate { show_frm(new PrintData.testid_print_frm()); });
             add_item(m, "考场签到表打印", delegate { show_frm(new PrintData.tno_qdb_frm()); });
             add_item(m, "考生核对资料打印", delegate { show_frm(new PrintData.hdzl_print_frm()); });
+            add_item(m, "考试注意事项", delegate { show_frm(new PrintData.UpdateKSZYSXFrm()); });
+            m = add_menu("上报数据");
+            add_item(m, "生成上报数据", delegate { show_frm(new Updata.mkdata_frm()); });
+            add_item(m, "报名状态", delegate { show_frm(new Updata.bm_state_frm()); });
             m = add_menu("成绩与证书");
+            add_item(m, "批量导入考生成绩", delegate { show_frm(new StudManage.excel_scores()); });
+            add_item(m, "按考试批次删除成绩", delegate { show_frm(new scoreManage.dete_ks_pc()); });
+            add_item(m, "日常办证管理", delegate { show_frm(new scoreManage.BZ_information()); });
+            add_item(m, "办证信息统计", delegate { show_frm(new scoreManage.BZ_detail()); });
+            add_item(m, "汇入办证登记表", delegate { show_frm(new scoreManage.collect_bz()); });
             add_item(m, "导出考试成绩", delegate { show_frm(new scoreManage.to_excel_way(1)); });
             add_item(m, "导出领证登记表", delegate { show_frm(new scoreManage.to_excel_way(2)); });
+            add_item(m, "生成上报办证数据", delegate { show_frm(new scoreManage.mk_BZ_data()); });
             this.MainMenuStrip = menu;
             this.Controls.Add(menu);
+            status.Items.Add(state_lab);
+            this.Controls.Add(status);
             this.ClientSize = new System.Drawing.Size(900, 600);
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "校级报名管理系统";
-            this.Load += new EventHandler(mainFrm_Load);
+            this.Shown += new EventHandler(mainFrm_Load);
         }
 
         private ToolStripMenuItem add_menu(string text)
@@ -138,7 +153,10 @@ namespace 新版校级报名管理系统
             }
 
             if (main != null)
-                main.Text = "校级报名管理系统    当前选择对象：学校代码[" + u.unit_id + "]    " + t.year_id + "年" + t.year_no + "次" + t.test_type;
+            {
+                main.state_lab.Text = "当前选择对象：学校代码[" + u.unit_id + "]    " + t.year_id + "年" + t.year_no + "次" + t.test_type;
+                main.Text = "校级报名管理系统    " + main.state_lab.Text;
+            }
 
             if (b_msg)
             {

@@ -192,7 +192,7 @@ namespace 新版校级报名管理系统.scoreManage
                 e.Graphics.DrawString
                     (
                     Convert.ToString(e.RowIndex + 1, CultureInfo.CurrentUICulture),
-                    e.InheritedRowStyle.Font,
+                    e.InheritedRowStyle.Font ?? Control.DefaultFont,
                     b,
                     e.RowBounds.Location.X + 15,
                     e.RowBounds.Location.Y + 4

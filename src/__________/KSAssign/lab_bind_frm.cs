@@ -369,7 +369,7 @@ namespace 新版校级报名管理系统.KSAssign
 		{
 			using (SolidBrush solidBrush = new SolidBrush(Color.Black))
 			{
-				e.Graphics.DrawString(Convert.ToString(e.RowIndex + 1, CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font, solidBrush, (float)(e.RowBounds.Location.X + 20), (float)(e.RowBounds.Location.Y + 4));
+				e.Graphics.DrawString(Convert.ToString(e.RowIndex + 1, CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font ?? Control.DefaultFont, solidBrush, (float)(e.RowBounds.Location.X + 20), (float)(e.RowBounds.Location.Y + 4));
 			}
 		}
 
@@ -378,7 +378,7 @@ namespace 新版校级报名管理系统.KSAssign
 		{
 			using (SolidBrush solidBrush = new SolidBrush(Color.Black))
 			{
-				e.Graphics.DrawString(Convert.ToString(e.RowIndex + 1, CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font, solidBrush, (float)(e.RowBounds.Location.X + 20), (float)(e.RowBounds.Location.Y + 4));
+				e.Graphics.DrawString(Convert.ToString(e.RowIndex + 1, CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font ?? Control.DefaultFont, solidBrush, (float)(e.RowBounds.Location.X + 20), (float)(e.RowBounds.Location.Y + 4));
 			}
 		}
 

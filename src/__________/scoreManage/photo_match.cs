@@ -133,7 +133,7 @@ namespace  新版校级报名管理系统.scoreManage
         {
             using (SolidBrush brush = new SolidBrush(Color.Black))
             {
-                e.Graphics.DrawString(Convert.ToString(e.RowIndex + 1, System.Globalization.CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font, brush, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 4);
+                e.Graphics.DrawString(Convert.ToString(e.RowIndex + 1, System.Globalization.CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font ?? Control.DefaultFont, brush, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 4);
             }
         }
 

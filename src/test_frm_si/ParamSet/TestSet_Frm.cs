@@ -260,7 +260,7 @@ namespace 新版校级报名管理系统.ParamSet
             {
                 e.Graphics.DrawString
                     (Convert.ToString(e.RowIndex + 1, CultureInfo.CurrentUICulture),
-                    e.InheritedRowStyle.Font, b,
+                    e.InheritedRowStyle.Font ?? Control.DefaultFont, b,
                     e.RowBounds.Location.X + 20,
                     e.RowBounds.Location.Y + 4);
 
@@ -274,7 +274,7 @@ namespace 新版校级报名管理系统.ParamSet
             {
                 e.Graphics.DrawString
                     (Convert.ToString(e.RowIndex + 1, CultureInfo.CurrentUICulture),
-                    e.InheritedRowStyle.Font, b,
+                    e.InheritedRowStyle.Font ?? Control.DefaultFont, b,
                     e.RowBounds.Location.X + 20,
                     e.RowBounds.Location.Y + 4);
 
@@ -288,7 +288,7 @@ namespace 新版校级报名管理系统.ParamSet
             {
                 e.Graphics.DrawString
                     (Convert.ToString(e.RowIndex + 1, CultureInfo.CurrentUICulture),
-                    e.InheritedRowStyle.Font, b,
+                    e.InheritedRowStyle.Font ?? Control.DefaultFont, b,
                     e.RowBounds.Location.X + 20,
                     e.RowBounds.Location.Y + 4);
 

@@ -249,7 +249,7 @@ namespace 新版校级报名管理系统.KSAssign
         {
             using (SolidBrush brush = new SolidBrush(Color.Black))
             {
-                e.Graphics.DrawString(Convert.ToString(e.RowIndex + 1, System.Globalization.CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font, brush, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
+                e.Graphics.DrawString(Convert.ToString(e.RowIndex + 1, System.Globalization.CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font ?? Control.DefaultFont, brush, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
             }
         }
 
@@ -257,7 +257,7 @@ namespace 新版校级报名管理系统.KSAssign
         {
             using(SolidBrush brush=new SolidBrush(Color.Black))
             {
-                e.Graphics.DrawString(Convert.ToString(e.RowIndex + 1, System.Globalization.CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font, brush, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
+                e.Graphics.DrawString(Convert.ToString(e.RowIndex + 1, System.Globalization.CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font ?? Control.DefaultFont, brush, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
             }
         }
         #endregion

@@ -362,7 +362,7 @@ namespace 新版校级报名管理系统.StudManage
             //在这里用SolidBrush Solid画刷可以更改行号的颜色 
             using (SolidBrush sb = new SolidBrush(Color.Black))
             {
-                e.Graphics.DrawString(Convert.ToString(e.RowIndex + 1, CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font, sb, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);//绘上行号，位置大小可以更改 
+                e.Graphics.DrawString(Convert.ToString(e.RowIndex + 1, CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font ?? Control.DefaultFont, sb, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);//绘上行号，位置大小可以更改 
             }
         }
     }
