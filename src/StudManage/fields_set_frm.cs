@@ -248,7 +248,7 @@ namespace 新版校级报名管理系统.StudManage
             if (ret_int > 0)
             {
                 msg_box_information("显示的字段列表保存成功。", 1);
-                this.Dispose();
+                this.Close();
             }
             else
             {

@@ -412,7 +412,7 @@ namespace 新版校级报名管理系统.Tbl
         public int cancel_LabMsg_Tbl_bind(long lid)
         {
             tb_class tb = new tb_class();
-            tb.sql = "update LabMsg set linkno=0 where linkno in (select linkno from LabMsg  where id=?)";
+            tb.sql = "update LabMsg set linkno=0 where exists (select id from LabMsg as lab where lab.id=? and lab.linkno=LabMsg.linkno and lab.unit_id=LabMsg.unit_id and lab.year_id=LabMsg.year_id and lab.year_no=LabMsg.year_no)";
             tb.com = new OleDbCommand(tb.sql, mainFrm.DB.dbconn);
             tb.com.Parameters.Add("id", OleDbType.BigInt);
             tb.com.Parameters["id"].Value = lid;

@@ -33,6 +33,7 @@ namespace 新版校级报名管理系统
             add_item(m, "校区设置", delegate { show_frm(new ParamSet.UnitSet_Frm()); });
             add_item(m, "考试参数设置", delegate { show_frm(new ParamSet.TestSet_Frm()); });
             add_item(m, "考试时间设置", delegate { show_frm(new ParamSet.testdate_set_frm()); });
+            add_item(m, "初始化实验室", delegate { show_frm(new KSAssign.init_lab_frm()); });
             add_item(m, "显示字段设置", delegate { show_frm(new StudManage.fields_set_frm()); });
             add_item(m, "排序字段设置", delegate { show_frm(new StudManage.fields_idx_set()); });
             m = add_menu("考生信息");

@@ -232,6 +232,9 @@ namespace 新版校级报名管理系统.ParamSet
                             MessageBox.Show("请填写实验室主要负责人的姓名以及联系方式！");
                             return;
                         }
+                        //Mono 在改变选定行之前就引发 CellClick：先选定单击的行
+                        testview.ClearSelection();
+                        testview.Rows[e.RowIndex].Selected = true;
                         set_ks_param();
                         break;
                     case "Delete":
