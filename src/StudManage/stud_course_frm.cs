@@ -91,7 +91,7 @@ namespace 新版校级报名管理系统.StudManage {
                 }
                 switch (mainFrm.test_tbl.test_type) {
                     case "计算机水平考试":
-                    case "通过性考试":
+                    case "计算机通过性考试":
                         if (bmcourselist.Items.Count > 2) {
                             msg_box_information("每个考生最多只能报考两个科目", 2);
                             return false;

@@ -426,12 +426,20 @@ namespace 新版校级报名管理系统.Tbl
         public int update_Student_Mess_Tbl_alltollflag(bool assign_flag, bool toll_flag)
         {
             tb_class cls = new tb_class();
-            cls.sql = "update student_mess set toll_flag=? where assign_flag=?";
+            cls.sql = "update student_mess set toll_flag=? where assign_flag=? and unit_id=? and year_id=? and year_no=? and test_type=?";
             cls.com = new OleDbCommand(cls.sql, mainFrm.DB.dbconn);
             cls.com.Parameters.Add("@toll_flag", OleDbType.Boolean);
             cls.com.Parameters.Add("@assign_flag", OleDbType.Boolean);
             cls.com.Parameters["@toll_flag"].Value = toll_flag;
             cls.com.Parameters["@assign_flag"].Value = assign_flag;
+            cls.com.Parameters.Add("@unit_id", OleDbType.WChar, 6);
+            cls.com.Parameters.Add("@year_id", OleDbType.WChar, 2);
+            cls.com.Parameters.Add("@year_no", OleDbType.WChar, 1);
+            cls.com.Parameters.Add("@test_type", OleDbType.WChar, 30);
+            cls.com.Parameters["@unit_id"].Value = mainFrm.unit_tbl.unit_id;
+            cls.com.Parameters["@year_id"].Value = mainFrm.test_tbl.year_id;
+            cls.com.Parameters["@year_no"].Value = mainFrm.test_tbl.year_no;
+            cls.com.Parameters["@test_type"].Value = mainFrm.test_tbl.test_type;
             try
             {
                 int iret = cls.com.ExecuteNonQuery();
@@ -1561,7 +1569,7 @@ namespace 新版校级报名管理系统.Tbl
 
 
             cls.sql = "delete from Student_Mess ";
-            cls.sql += " where unit_id=? and year_id=? and year_no=? and test_type=? ";
+            cls.sql += " where unit_id=? and year_id=? and year_no=? and test_type=? and assign_flag=? ";
 
             cls.com = new OleDbCommand(cls.sql, mainFrm.DB.dbconn);
             cls.com.Parameters.Add("unit_id", OleDbType.WChar, 6);

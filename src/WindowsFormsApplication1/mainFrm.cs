@@ -34,6 +34,7 @@ namespace 新版校级报名管理系统
             add_item(m, "显示字段设置", delegate { show_frm(new StudManage.fields_set_frm()); });
             add_item(m, "排序字段设置", delegate { show_frm(new StudManage.fields_idx_set()); });
             m = add_menu("考生信息");
+            add_item(m, "学生信息管理", delegate { show_frm(new StudManage.stud_mess_frm()); });
             add_item(m, "暂不安排学生设置", delegate { show_frm(new StudManage.noapstud_set_frm()); });
             add_item(m, "考生信息统计", delegate { show_frm(new KSAssign.kcap_tj_frm()); });
             m = add_menu("打印");

@@ -310,11 +310,13 @@ namespace 新版校级报名管理系统.Tbl
 		{
 			tb_class tb_cl = new tb_class();
 			DataTable dt = new DataTable();			
-			tb_cl.sql = "update Student_Mess set course=? where id=? ";
+			tb_cl.sql = "update Student_Mess set course=?,course_id=? where id=? ";
 			tb_cl.com = new OleDbCommand( tb_cl.sql, mainFrm.DB.dbconn );
 			tb_cl.com.Parameters.Add("@course", OleDbType.WChar,30  );	
+			tb_cl.com.Parameters.Add("@course_id", OleDbType.Integer  );
 			tb_cl.com.Parameters.Add("@lid", OleDbType.BigInt  );				
 			tb_cl.com.Parameters["@course"].Value = course;
+			tb_cl.com.Parameters["@course_id"].Value = mainFrm.course_tbl.get_course_id_by_course_name(course);
 			tb_cl.com.Parameters["@lid"].Value = lid ;	
 			try 
 			{

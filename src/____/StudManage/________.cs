@@ -1041,7 +1041,6 @@ namespace 新版校级报名管理系统.StudManage
         {
             //删除原先导入记录（非分配）
             int del_type= get_del_type();
-            delete_stud(mainFrm.unit_tbl.unit_id, mainFrm.test_tbl.year_id, mainFrm.test_tbl.year_no, mainFrm.test_tbl.test_type, del_type);
             //导入新记录
             input_stud(mainFrm.unit_tbl.unit_id, mainFrm.test_tbl.year_id, mainFrm.test_tbl.year_no, mainFrm.test_tbl.test_type, del_type);
             try
@@ -1121,7 +1120,7 @@ namespace 新版校级报名管理系统.StudManage
                 System.Windows.Forms.MessageBox.Show("无法读取考试信息数据。", "系统警告", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
             }
-           
+            delete_stud(unit_id, year_id, year_no, test_type, del_type);
 
             //确认导入准备
             stud_tbl.unit_id = unit_id;
