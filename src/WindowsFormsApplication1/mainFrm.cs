@@ -37,6 +37,10 @@ namespace 新版校级报名管理系统
             add_item(m, "学生信息管理", delegate { show_frm(new StudManage.stud_mess_frm()); });
             add_item(m, "暂不安排学生设置", delegate { show_frm(new StudManage.noapstud_set_frm()); });
             add_item(m, "考生信息统计", delegate { show_frm(new KSAssign.kcap_tj_frm()); });
+            add_item(m, "批量导入考生信息", delegate { show_frm(new StudManage.批量导入学生信息()); });
+            add_item(m, "考生相片批处理", delegate { show_frm(new StudManage.stud_photo_bat_frm()); });
+            m = add_menu("考场安排");
+            add_item(m, "考生报考多科目冲突调整", delegate { show_frm(new KSAssign.morecourse_frm()); });
             m = add_menu("打印");
             add_item(m, "考场签到表打印", delegate { show_frm(new PrintData.tno_qdb_frm()); });
             add_item(m, "考生核对资料打印", delegate { show_frm(new PrintData.hdzl_print_frm()); });
