@@ -498,7 +498,7 @@ namespace 新版校级报名管理系统.KSAssign
              using (SolidBrush b = new SolidBrush(Color.Black))
              {
                  e.Graphics.DrawString(Convert.ToString(e.RowIndex + 1, System.Globalization.CultureInfo.CurrentUICulture),
-                     e.InheritedRowStyle.Font, b, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
+                     tjview.DefaultCellStyle.Font, b, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
              }
         }
 

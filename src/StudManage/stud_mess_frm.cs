@@ -130,7 +130,7 @@ namespace 新版校级报名管理系统.StudManage
             using (SolidBrush b = new SolidBrush(Color.Black))
             {
                 e.Graphics.DrawString((e.RowIndex + 1).ToString(System.Globalization.CultureInfo.CurrentUICulture),
-                e.InheritedRowStyle.Font, b, e.RowBounds.Location.X + 15,
+                studview.DefaultCellStyle.Font, b, e.RowBounds.Location.X + 15,
                 e.RowBounds.Location.Y + 4);
             }
         }

@@ -626,7 +626,7 @@ namespace 新版校级报名管理系统.StudManage
             using (System.Drawing.SolidBrush oBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black))
             {
                 e.Graphics.DrawString(Convert.ToString(e.RowIndex + 1, System.Globalization.CultureInfo.CurrentUICulture),
-                   e.InheritedRowStyle.Font, oBrush, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 4);
+                   studview.DefaultCellStyle.Font, oBrush, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 4);
             }
         }
 
