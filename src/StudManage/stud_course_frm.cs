@@ -145,7 +145,7 @@ namespace 新版校级报名管理系统.StudManage {
                 if (bmcourselist.Items.Count < 1) return;
                 新版校级报名管理系统.Tbl.Student_Due_Tbl student_due_tbl = new 新版校级报名管理系统.Tbl.Student_Due_Tbl();
                 //删除该证件号下除当前记录外的所有考生信息
-                string cert_id = Convert_Cls.get_fieldvalue_str(stud_row["cert_id"]);
+                string cert_id = Convert_Cls.get_fieldvalue_str(stud_row[mainFrm.IFtgx ? "stud_id" : "cert_id"]);
                 long id = Convert_Cls.get_fieldvalue_long_0(stud_row["id"]);
                 student_due_tbl.delete_Student_Mess_Tbl_rows_by_cert_id(
                     mainFrm.unit_tbl.unit_id, mainFrm.test_tbl.year_id, mainFrm.test_tbl.year_no, mainFrm.test_tbl.test_type, cert_id, id);

@@ -197,8 +197,8 @@ namespace 新版校级报名管理系统.Tbl
 			tb_class tb_cl = new tb_class();
 			DataTable dt = new DataTable();			
 			tb_cl.sql = "Select course from Student_Mess as stud_tbl ";
-			tb_cl.sql += " where stud_tbl.unit_id=? and stud_tbl.year_id=? and stud_tbl.year_no=? and stud_tbl.test_type=? and stud_tbl.cert_id in "
-			+"(select s_tbl.cert_id from Student_Mess as s_tbl where s_tbl.id=" + lid +")";
+			tb_cl.sql += " where stud_tbl.unit_id=? and stud_tbl.year_id=? and stud_tbl.year_no=? and stud_tbl.test_type=? and stud_tbl." + (mainFrm.IFtgx ? "stud_id" : "cert_id") + " in "
+			+"(select s_tbl." + (mainFrm.IFtgx ? "stud_id" : "cert_id") + " from Student_Mess as s_tbl where s_tbl.id=" + lid +")";
 			tb_cl.sql += " group by course";
 			tb_cl.com = new OleDbCommand( tb_cl.sql, mainFrm.DB.dbconn );
 			tb_cl.com.Parameters.Add("@unit_id", OleDbType.WChar,6  );	
@@ -229,8 +229,8 @@ namespace 新版校级报名管理系统.Tbl
 			tb_class tb_cl = new tb_class();
 			DataTable dt = new DataTable();			
 			tb_cl.sql = "Select assign_flag from Student_Mess as stud_tbl "
-				+"where stud_tbl.unit_id=? and stud_tbl.year_id=? and stud_tbl.year_no=? and stud_tbl.test_type=? and stud_tbl.cert_id in "
-				+"(select s_tbl.cert_id from Student_Mess as s_tbl where s_tbl.id=" + lid +")" ;
+				+"where stud_tbl.unit_id=? and stud_tbl.year_id=? and stud_tbl.year_no=? and stud_tbl.test_type=? and stud_tbl." + (mainFrm.IFtgx ? "stud_id" : "cert_id") + " in "
+				+"(select s_tbl." + (mainFrm.IFtgx ? "stud_id" : "cert_id") + " from Student_Mess as s_tbl where s_tbl.id=" + lid +")" ;
 			tb_cl.com = new OleDbCommand( tb_cl.sql, mainFrm.DB.dbconn );
 			tb_cl.com.Parameters.Add("@unit_id", OleDbType.WChar,6  );	
 			tb_cl.com.Parameters.Add("@year_id", OleDbType.WChar,2  );	
@@ -281,7 +281,7 @@ namespace 新版校级报名管理系统.Tbl
 		{
 			tb_class tb_cl = new tb_class();
 			DataTable dt = new DataTable();			
-			tb_cl.sql = "delete from Student_Mess as stud_tbl where stud_tbl.unit_id=? and stud_tbl.year_id=? and stud_tbl.year_no=? and stud_tbl.test_type=? and stud_tbl.cert_id=? and stud_tbl.id<>?";
+			tb_cl.sql = "delete from Student_Mess as stud_tbl where stud_tbl.unit_id=? and stud_tbl.year_id=? and stud_tbl.year_no=? and stud_tbl.test_type=? and stud_tbl." + (mainFrm.IFtgx ? "stud_id" : "cert_id") + "=? and stud_tbl.id<>?";
 			tb_cl.com = new OleDbCommand( tb_cl.sql, mainFrm.DB.dbconn );
 			tb_cl.com.Parameters.Add("@unit_id", OleDbType.WChar,6  );	
 			tb_cl.com.Parameters.Add("@year_id", OleDbType.WChar,2  );	
