@@ -1503,8 +1503,8 @@ namespace 新版校级报名管理系统.KSAssign
                             string labname = "";
                             int studindex = 0;
                             string nolist = Convert_Cls.get_fieldvalue_str(labdt.Rows[i_2]["nolist"]);
-                            List<string> lab_couse_list = labtbl.get_course_list(course_tbl, nolist);
-                            string couse_list = labtbl.get_course_list_str_show(course_tbl, lab_couse_list);
+                            List<string> lab_couse_list = labtbl.get_course_list(mainFrm.course_tbl, nolist);
+                            string couse_list = labtbl.get_course_list_str_show(mainFrm.course_tbl, lab_couse_list);
                             string course = "";
                             string sno = "";
                             if (zuhsh < 1)

@@ -43,6 +43,7 @@ namespace 新版校级报名管理系统
             add_item(m, "批量导入考生信息", delegate { show_frm(new StudManage.批量导入学生信息()); });
             add_item(m, "考生相片批处理", delegate { show_frm(new StudManage.stud_photo_bat_frm()); });
             m = add_menu("考场安排");
+            add_item(m, "考场安排", delegate { show_frm(new KSAssign.kcap_frm()); });
             add_item(m, "考生报考多科目冲突调整", delegate { show_frm(new KSAssign.morecourse_frm()); });
             m = add_menu("打印");
             add_item(m, "考生准考证打印", delegate { show_frm(new PrintData.testid_print_frm()); });
