@@ -1515,7 +1515,7 @@ namespace 新版校级报名管理系统.KSAssign
                                     ks_time.test_date, ks_time.test_time);
                                 t2_tbl.insert_Test_Lab_Tbl(mainFrm.unit_tbl.unit_id, mainFrm.test_tbl.year_id, mainFrm.test_tbl.year_no, mainFrm.test_tbl.test_type,
                                         test_no, labname, "");
-                                for (int i_3 = 0; i_3 < labshu; i_3++)
+                                for (int i_3 = 0; i_3 < labshu && studindex < stud_dt.Rows.Count; i_3++)
                                 {
                                     course = Convert_Cls.get_fieldvalue_str(stud_dt.Rows[studindex]["course"]);
                                     sno = Convert_Cls.get_fieldvalue_str(stud_dt.Rows[studindex]["stud_id"]);
@@ -1534,7 +1534,7 @@ namespace 新版校级报名管理系统.KSAssign
                                             msgbox.Show();
                                             System.Threading.Thread.Sleep(30);
                                             msgbox.Hide();
-                                            return;
+                                            break;
                                         }
                                     }
                                 }
@@ -1550,7 +1550,7 @@ namespace 新版校级报名管理系统.KSAssign
                                     labname = Convert_Cls.get_fieldvalue_str(ddd["Lab_Name"]);
                                     t2_tbl.insert_Test_Lab_Tbl(mainFrm.unit_tbl.unit_id, mainFrm.test_tbl.year_id, mainFrm.test_tbl.year_no, mainFrm.test_tbl.test_type,
                                         test_no, labname, "");
-                                    for (int i_3 = 0; i_3 < labshu; i_3++)
+                                    for (int i_3 = 0; i_3 < labshu && studindex < stud_dt.Rows.Count; i_3++)
                                     {
                                         course = Convert_Cls.get_fieldvalue_str(stud_dt.Rows[studindex]["course"]);
                                         sno = Convert_Cls.get_fieldvalue_str(stud_dt.Rows[studindex]["stud_id"]);
@@ -1569,7 +1569,7 @@ namespace 新版校级报名管理系统.KSAssign
                                                 msgbox.Show();
                                                 System.Threading.Thread.Sleep(30);
                                                 msgbox.Hide();
-                                                return;
+                                                break;
                                             }
                                         }
                                     }
