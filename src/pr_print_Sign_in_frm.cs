@@ -1134,6 +1134,12 @@ namespace 新版校级报名管理系统.PrintData
 						t.Items.RemoveAt(1);						
 					}
 				}
+				//Mono 的预览窗口工具栏是 ToolBar：另加工具条放置这三个按钮，并移除原有的打印按钮
+				if(Controls[0] is ToolBar)
+				{
+					Controls.Add(new ToolStrip(CreatePrintsetButton0(),CreatePrintsetButton1(),CreatePrintsetButton2()));
+					((ToolBar)Controls[0]).Buttons.RemoveAt(0);
+				}
 			}
 			#region 设置打印的按钮功能实现
 
@@ -1192,14 +1198,14 @@ namespace 新版校级报名管理系统.PrintData
 			private void Stripbutton1_Click(object sender, System.EventArgs e)
 			{
 				PrinterSettings ps0=new PrinterSettings();
-				ps0.PrinterName="Microsoft XPS Document Writer";
+				try{ps0.PrinterName="Microsoft XPS Document Writer";}catch{}//Mono 中设置本机没有的打印机时会抛出异常
 				if(ps0.IsValid)
 				{
 					Document.PrinterSettings=ps0;
 				}
 				else
 				{
-					ps0.PrinterName="Microsoft Office Document Image Writer";
+					try{ps0.PrinterName="Microsoft Office Document Image Writer";}catch{}//Mono 中设置本机没有的打印机时会抛出异常
 					if(ps0.IsValid)
 					{
 						Document.PrinterSettings=ps0;

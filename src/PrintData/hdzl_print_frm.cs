@@ -49,6 +49,12 @@ namespace 新版校级报名管理系统.PrintData
                         tool.Items.RemoveAt(1);
                     }
                 }
+                //Mono 的预览窗口工具栏是 ToolBar：另加工具条放置这三个按钮，并移除原有的打印按钮
+                if (this.Controls[0] is ToolBar)
+                {
+                    this.Controls.Add(new ToolStrip(CreatePrintsetButton0(), CreatePrintsetButton1(), CreatePrintsetButton2()));
+                    ((ToolBar)this.Controls[0]).Buttons.RemoveAt(0);
+                }
             }
 
             private ToolStripButton CreatePrintsetButton0()
@@ -105,14 +111,14 @@ namespace 新版校级报名管理系统.PrintData
             private void Stripbutton1_Click(object sender, EventArgs e)
             {
                 PrinterSettings ps = new PrinterSettings();
-                ps.PrinterName = "Microsoft XPS Document Writer";
+                try { ps.PrinterName = "Microsoft XPS Document Writer"; } catch { }//Mono 中设置本机没有的打印机时会抛出异常
                 if (ps.IsValid)
                 {
                     Document.PrinterSettings = ps;
                 }
                 else
                 {
-                    ps.PrinterName = "Microsoft Office Document Image Writer";
+                    try { ps.PrinterName = "Microsoft Office Document Image Writer"; } catch { }//Mono 中设置本机没有的打印机时会抛出异常
                     if (ps.IsValid)
                     {
                         Document.PrinterSettings = ps;

@@ -1460,6 +1460,12 @@ namespace 新版校级报名管理系统.PrintData
                         tt.Items.RemoveAt(1);
                     }
                 }
+                //Mono 的预览窗口工具栏是 ToolBar：另加工具条放置这三个按钮，并移除原有的打印按钮
+                if (this.Controls[0] is ToolBar)
+                {
+                    this.Controls.Add(new ToolStrip(CreatePrintsetButton0(), CreatePrintsetButton1(), CreatePrintsetButton2()));
+                    ((ToolBar)this.Controls[0]).Buttons.RemoveAt(0);
+                }
             }
 
             private ToolStripButton CreatePrintsetButton0()
@@ -1529,7 +1535,7 @@ namespace 新版校级报名管理系统.PrintData
             {
                 PrinterSettings settings=new PrinterSettings();
                 //使用虚拟打印机保存
-                settings.PrinterName = "Microsoft XPS Document Writer";
+                try { settings.PrinterName = "Microsoft XPS Document Writer"; } catch { }//Mono 中设置本机没有的打印机时会抛出异常
                 //检查打印机的可用性
                 if (settings.IsValid)
                 {
@@ -1537,7 +1543,7 @@ namespace 新版校级报名管理系统.PrintData
                 }
                 else
                 {
-                    settings.PrinterName = "Microsoft Office Document Image Writer";
+                    try { settings.PrinterName = "Microsoft Office Document Image Writer"; } catch { }//Mono 中设置本机没有的打印机时会抛出异常
                     if (settings.IsValid)
                     {
                         this.Document.PrinterSettings = settings;
