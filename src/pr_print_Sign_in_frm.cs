@@ -973,7 +973,7 @@ namespace 新版校级报名管理系统.PrintData
 				printDialog.Document=printDocument;
 				printDialog.AllowSomePages = true;
 				printDialog.AllowPrintToFile = true;
-				if(printDialog.ShowDialog()==DialogResult.OK)
+				if(printDialog.ShowDialog()==DialogResult.OK && printDialog.PrinterSettings.IsValid)//Mono 的打印对话框在本机没有打印机时也返回 OK
 				{
 					int fp=printDialog.PrinterSettings.FromPage;
 					int tp=printDialog.PrinterSettings.ToPage;

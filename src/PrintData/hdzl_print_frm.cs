@@ -733,7 +733,7 @@ namespace 新版校级报名管理系统.PrintData
                 printdlg.Document = printDocument;
                 printdlg.AllowSomePages = true;
                 printdlg.AllowPrintToFile = true;
-                if (printdlg.ShowDialog() == DialogResult.OK)
+                if (printdlg.ShowDialog() == DialogResult.OK && printdlg.PrinterSettings.IsValid)//Mono 的打印对话框在本机没有打印机时也返回 OK
                 {
                     int print_i = printdlg.PrinterSettings.FromPage;
                     int print_j = printdlg.PrinterSettings.ToPage;

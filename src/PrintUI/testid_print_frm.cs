@@ -721,7 +721,7 @@ namespace 新版校级报名管理系统.PrintData
                 printdlg.Document = printDocument;
                 printdlg.AllowSomePages = true;
                 printdlg.AllowPrintToFile = true;
-                if (printdlg.ShowDialog() == DialogResult.OK)
+                if (printdlg.ShowDialog() == DialogResult.OK && printdlg.PrinterSettings.IsValid)//Mono 的打印对话框在本机没有打印机时也返回 OK
                 {
                     int from_page = printdlg.PrinterSettings.FromPage;
                     int to_page = printdlg.PrinterSettings.ToPage;
