@@ -4,6 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -38,9 +39,9 @@ namespace SchoolBM.Tests
         }
 
         /// <summary>
-        /// 执行 action，期间打开的 T 窗口交给 answer 处理（提示框照常关闭），返回打开过的 T 窗口数
+        /// 执行 action，期间打开的 T 窗口交给 answer 处理（提示框回答 msg_answer），返回打开过的 T 窗口数
         /// </summary>
-        static int on_form<T>(Action action, Action<T> answer, List<string> msgs) where T : Form
+        static int on_form<T>(Action action, Action<T> answer, List<string> msgs, DialogResult msg_answer = DialogResult.Cancel) where T : Form
         {
             int shown = 0;
             List<Form> seen = new List<Form>();
@@ -48,19 +49,21 @@ namespace SchoolBM.Tests
             timer.Interval = 50;
             timer.Tick += delegate
             {
-                foreach (Form f in Application.OpenForms)
+                foreach (Form f in new List<Form>(Application.OpenForms.Cast<Form>()))
                 {
-                    if (f is T && f.Visible && !seen.Contains(f))
+                    if (f is T && f.Visible)
                     {
-                        seen.Add(f);
-                        shown++;
+                        if (!seen.Contains(f))
+                        {
+                            seen.Add(f);
+                            shown++;
+                        }
                         answer((T)f);
-                        break;
                     }
                 }
             };
             timer.Start();
-            try { msgs.AddRange(TestHelper.run(action, DialogResult.Cancel)); }
+            try { msgs.AddRange(TestHelper.run(action, msg_answer)); }
             finally { timer.Stop(); timer.Dispose(); }
             return shown;
         }
@@ -133,8 +136,7 @@ namespace SchoolBM.Tests
             Assert.StartsWith("安排考场，将花费几分钟", msgs[0]);
 
             //手工安排：打开手工安排考场窗口
-            msgs.Clear();
-            int hand = 0;
+            bool hand = false;
             on_form<Form>(apkc_click, f =>
             {
                 if (f is kc_ap_way)
@@ -142,13 +144,15 @@ namespace SchoolBM.Tests
                     ((RadioButton)f.Controls["hand_rbtn"]).Checked = true;
                     click(f, "okbtn");
                 }
-                else if (f is handmade_ap)
+                else if (f is handmade_ap && !hand && !Environment.StackTrace.Contains("handmade_ap_Load"))
                 {
-                    hand++;
-                    f.Close();
+                    //不经关闭时的询问直接关闭
+                    hand = true;
+                    ((handmade_ap)f).noassign_shu = 0;
+                    f.BeginInvoke(new Action(f.Close));
                 }
-            }, msgs);
-            Assert.Equal(1, hand);
+            }, msgs, DialogResult.OK);
+            Assert.True(hand);
         }
 
         [Fact]
