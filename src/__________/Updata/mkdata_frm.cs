@@ -471,6 +471,7 @@ namespace 新版校级报名管理系统.Updata
                 else
                 {
                     System.Windows.Forms.MessageBox.Show("数据生成不成功，但存在以下问题：\r\n" + str_error, "系统警告", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+                    return false;
                 }
             }
             catch
@@ -1228,6 +1229,10 @@ namespace 新版校级报名管理系统.Updata
             }
             DB_PH_dir = folderdlg.SelectedPath;
             if (!System.IO.Directory.Exists(DB_PH_dir))
+            {
+                return;
+            }
+            if (check_data(mainFrm.unit_tbl.unit_id, mainFrm.test_tbl.year_id, mainFrm.test_tbl.year_no, mainFrm.test_tbl.test_type) == false)
             {
                 return;
             }
