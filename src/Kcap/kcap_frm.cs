@@ -1400,14 +1400,14 @@ namespace 新版校级报名管理系统.KSAssign
         {
             using (SolidBrush b = new SolidBrush(Color.Black))
             {
-                e.Graphics.DrawString(Convert.ToString(e.RowIndex + 1, System.Globalization.CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font, b, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 4);
+                e.Graphics.DrawString(Convert.ToString(e.RowIndex + 1, System.Globalization.CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font ?? Control.DefaultFont, b, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 4);
             }
         }
         private void moreview_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
             using (SolidBrush b = new SolidBrush(Color.Black))
             {
-                e.Graphics.DrawString(Convert.ToString(e.RowIndex + 1, System.Globalization.CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font, b, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 4);
+                e.Graphics.DrawString(Convert.ToString(e.RowIndex + 1, System.Globalization.CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font ?? Control.DefaultFont, b, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 4);
             }
         }
 
@@ -1503,8 +1503,8 @@ namespace 新版校级报名管理系统.KSAssign
                             string labname = "";
                             int studindex = 0;
                             string nolist = Convert_Cls.get_fieldvalue_str(labdt.Rows[i_2]["nolist"]);
-                            List<string> lab_couse_list = labtbl.get_course_list(course_tbl, nolist);
-                            string couse_list = labtbl.get_course_list_str_show(course_tbl, lab_couse_list);
+                            List<string> lab_couse_list = labtbl.get_course_list(mainFrm.course_tbl, nolist);
+                            string couse_list = labtbl.get_course_list_str_show(mainFrm.course_tbl, lab_couse_list);
                             string course = "";
                             string sno = "";
                             if (zuhsh < 1)
