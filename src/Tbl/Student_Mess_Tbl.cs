@@ -236,7 +236,7 @@ namespace 新版校级报名管理系统.Tbl
             tb_class cls = new tb_class();
             DataTable dt = new DataTable();
 
-            cls.sql = "Select lab_name,linkno from Student_Mess where unit_id=? and year_id=? and year_no=? and test_type=? and Toll_Flag=? and Assign_Flag=? and linkno=0  group by lab_name,linkno";
+            cls.sql = "Select lab_name,linkno from Student_Mess where unit_id=? and year_id=? and year_no=? and test_type=? and Toll_Flag=? and Assign_Flag=? and linkno=0 and ks_pc=?  group by lab_name,linkno";
             cls.com = new OleDbCommand(cls.sql, mainFrm.DB.dbconn);
             cls.com.Parameters.Add("@unit_id", OleDbType.WChar, 6);
             cls.com.Parameters.Add("@year_id", OleDbType.WChar, 2);
@@ -250,6 +250,8 @@ namespace 新版校级报名管理系统.Tbl
             cls.com.Parameters["@test_type"].Value = test_type;
             cls.com.Parameters["@Toll_Flag"].Value = true;
             cls.com.Parameters["@Assign_Flag"].Value = true;
+            cls.com.Parameters.Add("@ks_pc", OleDbType.Integer);
+            cls.com.Parameters["@ks_pc"].Value = ks_pc;
             try
             {
                 cls.da = new OleDbDataAdapter();
@@ -268,7 +270,7 @@ namespace 新版校级报名管理系统.Tbl
             tb_class cls = new tb_class();
             DataTable dt = new DataTable();
 
-            cls.sql = "Select linkno from Student_Mess where unit_id=? and year_id=? and year_no=? and test_type=? and Toll_Flag=? and Assign_Flag=? and linkno>0  group by linkno";
+            cls.sql = "Select linkno from Student_Mess where unit_id=? and year_id=? and year_no=? and test_type=? and Toll_Flag=? and Assign_Flag=? and linkno>0 and ks_pc=?  group by linkno";
             cls.com = new OleDbCommand(cls.sql, mainFrm.DB.dbconn);
             cls.com.Parameters.Add("@unit_id", OleDbType.WChar, 6);
             cls.com.Parameters.Add("@year_id", OleDbType.WChar, 2);
@@ -282,6 +284,8 @@ namespace 新版校级报名管理系统.Tbl
             cls.com.Parameters["@test_type"].Value = test_type;
             cls.com.Parameters["@Toll_Flag"].Value = true;
             cls.com.Parameters["@Assign_Flag"].Value = true;
+            cls.com.Parameters.Add("@ks_pc", OleDbType.Integer);
+            cls.com.Parameters["@ks_pc"].Value = ks_pc;
             try
             {
                 cls.da = new OleDbDataAdapter();
