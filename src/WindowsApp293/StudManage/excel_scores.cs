@@ -116,7 +116,7 @@ namespace 新版校级报名管理系统.StudManage
                         file = @"C:\";
                     }
                     file = Path.Combine(file, "photo"); //获取相片文件夹
-                    if (File.Exists(file))
+                    if (Directory.Exists(file))
                     {
                         DirectoryInfo curdir = new DirectoryInfo(file);
                         FileInfo[] pic = curdir.GetFiles();
