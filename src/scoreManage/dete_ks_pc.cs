@@ -139,7 +139,6 @@ namespace 新版校级报名管理系统.scoreManage
                 foreach (DataRow drTabel in tgx_tbl)
                 {
                     string tb_name = Convert_Cls.get_fieldvalue_str(drTabel["TABLE_NAME"]);
-                    string kusnm_type= tb_name.Substring(0, 3);
 
                     //获取报名记录
                     DataTable dt = stud.get_BZ_num(tb_name);
@@ -148,6 +147,7 @@ namespace 新版校级报名管理系统.scoreManage
 
                     foreach (DataRow dr in dt.Rows)
                     {
+                        string kusnm_type= tb_name.Substring(0, 3);
                         DateTime Apply_cert_time = Convert_Cls.get_fieldvalue_dtime(dr["Apply_cert_time"]);
                         int num = Convert_Cls.get_fieldvalue_int(dr["num"]);
                         if (!Apply_cert_time.Equals(Convert_Cls.get_fieldvalue_dtime("2001-1-1")))
@@ -166,7 +166,7 @@ namespace 新版校级报名管理系统.scoreManage
                                 apply_amount += num;
 
                                 string ks_xh = Convert_Cls.get_fieldvalue_str(record_row["KS_PC"]);
-                                if (ks_xh.Length > 2 && ks_xh.Contains(kusnm_type))
+                                if (ks_xh.Length > 2 && !ks_xh.Contains(kusnm_type))
                                     kusnm_type = kusnm_type + "◎" + ks_xh;
 
                                 record.update_record(apply_amount, Apply_cert_time, kusnm_type);

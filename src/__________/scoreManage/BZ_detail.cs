@@ -100,12 +100,12 @@ namespace 新版校级报名管理系统.scoreManage
                 foreach (DataRow r in tgx_tbl)
                 {
                     KS_PC = Convert_Cls.get_fieldvalue_str(r["TABLE_NAME"]);
-                    pc_short = KS_PC.Substring(0, 3);
                     record_tbl = st.get_BZ_num(KS_PC);
                     if (record_tbl == null)
                         return;
                     foreach (DataRow r1 in record_tbl.Rows)
                     {
+                        pc_short = KS_PC.Substring(0, 3);
                         Apply_cert_time = Convert_Cls.get_fieldvalue_dtime(r1["Apply_cert_time"]);
                         apply_amount = Convert_Cls.get_fieldvalue_int(r1["num"]);
                         if (!Apply_cert_time.Equals(Convert_Cls.get_fieldvalue_dtime("2001-1-1")))
@@ -122,7 +122,7 @@ namespace 新版校级报名管理系统.scoreManage
                                 amuont = amuont + apply_amount;
                                 KS_PC_new = Convert_Cls.get_fieldvalue_str(row["KS_PC"]);
                                 if (KS_PC_new.Length > 2)
-                                    if (KS_PC_new.Contains(pc_short))
+                                    if (!KS_PC_new.Contains(pc_short))
                                     {
                                         pc_short = pc_short + "◎" + KS_PC_new;
                                     }
