@@ -690,6 +690,7 @@ namespace 新版校级报名管理系统.scoreManage
             cx_txt.Visible = true;
             cx_combo.Visible = true;
             cx_combo.SelectedIndex = 0;
+            cx_textbox.TextBox.MinimumSize = new Size(100, 0);//Mono 下工具栏文本框按内容定宽，空时宽为0
             cx_textbox.Visible = true;
             search_btn.Visible = true;
         }
@@ -805,8 +806,8 @@ namespace 新版校级报名管理系统.scoreManage
                 }
                 if (ZYCheckBox.Checked && !ZYCombo.Text.Equals("所有"))
                 {
-                    if (ZYCombo.Text.Equals("NULL")) { where += " and (len(KS_ZY)<1 or KS_ZY is null)"; }
-                    else { where += " and KS_ZY='" + ZYCombo.Text.Replace("'", "''") + "'"; }
+                    if (ZYCombo.Text.Equals("NULL")) { where += " and (len(KS_ZY_new)<1 or KS_ZY_new is null)"; }
+                    else { where += " and KS_ZY_new='" + ZYCombo.Text.Replace("'", "''") + "'"; }
                 }
                 if (NJCheckBox.Checked && !NJCombo.Text.Equals("所有"))
                 {
