@@ -595,7 +595,7 @@ namespace 新版校级报名管理系统.scoreManage
                     {
                         if (!old_KS_PC.Contains(s_KS_PC))
                         {
-                            old_KS_PC = old_KS_PC + s_KS_PC + "◎";
+                            old_KS_PC = old_KS_PC + "◎" + s_KS_PC;
                         }
                     }
                     if (old_KS_PC.EndsWith("◎"))
