@@ -33,11 +33,18 @@ namespace 新版校级报名管理系统
             add_item(m, "校区设置", delegate { show_frm(new ParamSet.UnitSet_Frm()); });
             add_item(m, "考试参数设置", delegate { show_frm(new ParamSet.TestSet_Frm()); });
             add_item(m, "考试时间设置", delegate { show_frm(new ParamSet.testdate_set_frm()); });
+            add_item(m, "初始化实验室", delegate { show_frm(new KSAssign.init_lab_frm()); });
             add_item(m, "显示字段设置", delegate { show_frm(new StudManage.fields_set_frm()); });
             add_item(m, "排序字段设置", delegate { show_frm(new StudManage.fields_idx_set()); });
             m = add_menu("考生信息");
+            add_item(m, "学生信息管理", delegate { show_frm(new StudManage.stud_mess_frm()); });
             add_item(m, "暂不安排学生设置", delegate { show_frm(new StudManage.noapstud_set_frm()); });
             add_item(m, "考生信息统计", delegate { show_frm(new KSAssign.kcap_tj_frm()); });
+            add_item(m, "批量导入考生信息", delegate { show_frm(new StudManage.批量导入学生信息()); });
+            add_item(m, "考生相片批处理", delegate { show_frm(new StudManage.stud_photo_bat_frm()); });
+            m = add_menu("考场安排");
+            add_item(m, "考场安排", delegate { show_frm(new KSAssign.kcap_frm()); });
+            add_item(m, "考生报考多科目冲突调整", delegate { show_frm(new KSAssign.morecourse_frm()); });
             m = add_menu("打印");
             add_item(m, "考生准考证打印", delegate { show_frm(new PrintData.testid_print_frm()); });
             add_item(m, "考场签到表打印", delegate { show_frm(new PrintData.tno_qdb_frm()); });
