@@ -24,13 +24,26 @@ namespace SchoolBM.Tests
         static string n { get { return mainFrm.test_tbl.year_no; } }
         static string t { get { return mainFrm.test_tbl.test_type; } }
 
-        static void add_stud(string stud_id, string cert_id, string course)
+        static void add_stud(string stud_id, string cert_id, string course, int ks_pc = 0, string lab_name = "")
         {
             Student_Mess_Tbl s = new Student_Mess_Tbl();
             s.unit_id = u; s.year_id = y; s.year_no = n; s.test_type = t;
             s.stud_id = stud_id; s.stud_name = "考生" + stud_id; s.cert_type = "身份证号"; s.cert_id = cert_id;
             s.course = course; s.toll_flag = true;
             Assert.Equal(1, s.insert_Student_Mess_Tbl_row());
+            if (ks_pc > 0)
+            {
+                Assert.Equal(1, s.update_Student_Mess_Tbl_kcap(u, y, n, t, course, mainFrm.IFtgx ? stud_id : cert_id, ks_pc, 0, lab_name, true));
+            }
+        }
+
+        static void set_tgx_exam()
+        {
+            Test_Time_Tbl tt = new Test_Time_Tbl();
+            tt.update_test_time_tbl_bdefault_all(mainFrm.DB.dbconn, 0);
+            tt.update_test_time_tbl_bdefault(mainFrm.DB.dbconn, "26", "2", "计算机通过性考试", 1);
+            mainFrm.check_defa(false);
+            Assert.True(mainFrm.IFtgx);
         }
 
         static void click(Form f, string name)
@@ -115,11 +128,7 @@ namespace SchoolBM.Tests
         public void kcap_frm_follows_the_way_chosen_in_kc_ap_way()
         {
             TestHelper.start();
-            Test_Time_Tbl tt = new Test_Time_Tbl();
-            tt.update_test_time_tbl_bdefault_all(mainFrm.DB.dbconn, 0);
-            tt.update_test_time_tbl_bdefault(mainFrm.DB.dbconn, "26", "2", "计算机通过性考试", 1);
-            mainFrm.check_defa(false);
-            Assert.True(mainFrm.IFtgx);
+            set_tgx_exam();
             add_stud("20260001", "440101200001010011", "计算机一级");
             new LabMsg_Tbl().insert_LabMsg_Tbl_row(u, y, n, t, "A101", 40, 1, new List<string>(), new List<string>(), mainFrm.course_tbl);
             kcap_frm k = new kcap_frm();
@@ -153,6 +162,40 @@ namespace SchoolBM.Tests
                 }
             }, msgs, DialogResult.OK);
             Assert.True(hand);
+        }
+
+        [Fact]
+        public void morecourse_frm_moves_a_clashing_exam_by_swapping_with_the_student_chosen()
+        {
+            TestHelper.start();
+            set_tgx_exam();
+            new LabMsg_Tbl().insert_LabMsg_Tbl_row(u, y, n, t, "机房一", 30, 1, new List<string>(), new List<string>(), mainFrm.course_tbl);
+            add_stud("A01", "4401A01", "计算机一级", 1, "机房一");
+            add_stud("A01", "4401A01", "计算机二级", 1, "机房一");
+            add_stud("B02", "4401B02", "计算机一级", 3, "机房一");
+            morecourse_frm frm = new morecourse_frm();
+            frm.show_ct_view();
+            DataGridView cj_studview = (DataGridView)typeof(morecourse_frm).GetField("cj_studview", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+            Assert.Equal(1, cj_studview.Rows.Count);
+            MethodInfo cell_click = typeof(morecourse_frm).GetMethod("cj_studview_CellClick", BindingFlags.NonPublic | BindingFlags.Instance);
+
+            //调整第一个科目：与第3批次的B02交换考场
+            List<string> msgs = new List<string>();
+            List<string> listed = new List<string>();
+            Assert.Equal(1, on_form<stud_kstz_frm>(() => cell_click.Invoke(frm, new object[] { cj_studview, new DataGridViewCellEventArgs(cj_studview.Columns["操作"].Index, 0) }), f =>
+            {
+                if (listed.Count > 0) return;
+                DataGridView tz_view = (DataGridView)f.Controls["tz_view"];
+                foreach (DataGridViewRow r in tz_view.Rows) listed.Add((string)r.Cells["身份证号"].Value);
+                tz_view.Rows[0].Selected = true;
+                click(f, "tzbtn");
+            }, msgs, DialogResult.OK));
+            Assert.Equal(new[] { "B02" }, listed);
+            Assert.Equal(new[] { "考场调整完成。" }, msgs);
+            Assert.Equal(0, cj_studview.Rows.Count);
+            DataRow[] rows = new Student_Mess_Tbl().get_Student_Mess_Tbl_dt(u, y, n, t).Select("course='计算机一级'", "stud_id");
+            Assert.Equal(3, Convert_Cls.get_fieldvalue_int_0(rows[0]["ks_pc"]));
+            Assert.Equal(1, Convert_Cls.get_fieldvalue_int_0(rows[1]["ks_pc"]));
         }
 
         [Fact]
