@@ -190,7 +190,7 @@ namespace SchoolBM.Tests
             add_studs();
             add_stud("0004", "英语应用能力B级", "");
             arrange();
-            string dir = new_dir(Path.Combine(Path.GetTempPath(), "上报数据"));
+            string dir = new_dir(Path.Combine(Path.GetTempPath(), "上报数据_空字段"));
             mkdata_frm frm = new mkdata_frm();
             frm.Show();
             List<string> msgs = click(frm, "final_mkda_Click", dir);
