@@ -1,6 +1,6 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
-using System.Data.OleDb;
 using System.Drawing;
 using System.Windows.Forms;
 using 新版校级报名管理系统.Tbl;
@@ -17,26 +17,6 @@ namespace 新版校级报名管理系统.StudManage
             InitializeComponent();
         }
 
-        //获取排序字段，按顺序号排列
-        public DataTable get_fieldidx_dt()
-        {
-            tb_class tbl = new tb_class();
-            tbl.sql = "select * from stud_fieldidx order by field_idx";
-            tbl.com = new OleDbCommand(tbl.sql, mainFrm.DB.dbconn);
-            tbl.da = new OleDbDataAdapter();
-            tbl.da.SelectCommand = tbl.com;
-            try
-            {
-                DataTable dt = new DataTable();
-                tbl.da.Fill(dt);
-                return dt;
-            }
-            catch
-            {
-                return null;
-            }
-        }
-
         //显示考生列表：列为显示字段设置中选定的字段，排序字段在前，并按排序字段排序
         public void show_studview()
         {
@@ -51,18 +31,21 @@ namespace 新版校级报名管理系统.StudManage
             }
             fields_idx_set fset = new fields_idx_set();
             DataRow field_row = fset.get_fields_dt();
-            string sort = "";
-            DataTable idx_dt = get_fieldidx_dt();
-            if (idx_dt != null)
+            //排序字段按顺序号排列
+            List<DataRow> idx_rows = new List<DataRow>();
+            foreach (DataColumn col in dt.Columns)
             {
-                foreach (DataRow dr in idx_dt.Rows)
-                {
-                    string fName = Convert_Cls.get_fieldvalue_str(dr["field_name"]);
-                    if (!dt.Columns.Contains(fName)) continue;
-                    if (sort.Length > 0) sort += ",";
-                    sort += fName;
-                    add_field_column(fset, field_row, fName);
-                }
+                DataRow dr = fset.get_fieldidx_row(col.ColumnName);
+                if (dr != null) idx_rows.Add(dr);
+            }
+            idx_rows.Sort((a, b) => Convert_Cls.get_fieldvalue_int_0(a["field_idx"]).CompareTo(Convert_Cls.get_fieldvalue_int_0(b["field_idx"])));
+            string sort = "";
+            foreach (DataRow dr in idx_rows)
+            {
+                string fName = Convert_Cls.get_fieldvalue_str(dr["field_name"]);
+                if (sort.Length > 0) sort += ",";
+                sort += fName;
+                add_field_column(fset, field_row, fName);
             }
             foreach (DataColumn col in dt.Columns)
             {
