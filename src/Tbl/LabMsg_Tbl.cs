@@ -412,10 +412,11 @@ namespace 新版校级报名管理系统.Tbl
         public int cancel_LabMsg_Tbl_bind(long lid)
         {
             tb_class tb = new tb_class();
-            tb.sql = "update LabMsg set linkno=0 where exists (select id from LabMsg as lab where lab.id=? and lab.linkno=LabMsg.linkno and lab.unit_id=LabMsg.unit_id and lab.year_id=LabMsg.year_id and lab.year_no=LabMsg.year_no)";
+            tb.sql = "update LabMsg set linkno=0 where linkno in (select linkno from LabMsg  where id=?) and unit_id in (select unit_id from LabMsg where id=?) and year_id in (select year_id from LabMsg where id=?) and year_no in (select year_no from LabMsg where id=?)";
             tb.com = new OleDbCommand(tb.sql, mainFrm.DB.dbconn);
             tb.com.Parameters.Add("id", OleDbType.BigInt);
             tb.com.Parameters["id"].Value = lid;
+            for (int i = 1; i < 4; i++) tb.com.Parameters.Add("id" + i, OleDbType.BigInt).Value = lid;
             try
             {
                 int iRec = tb.com.ExecuteNonQuery();
