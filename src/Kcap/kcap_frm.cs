@@ -1324,6 +1324,11 @@ namespace 新版校级报名管理系统.KSAssign
                 MessageBox.Show("已生成上报考生数据库，不能再取消考场。", "系统警告", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
+            //取消全部场次：连同未安排考生的空场次
+            List<string> tno_list = new List<string>(testNo_string);
+            foreach (DataRow r in new Test_Mess_Tbl().select_Test_Mess_Tbl_dt(mainFrm.unit_tbl.unit_id, mainFrm.test_tbl.year_id, mainFrm.test_tbl.year_no, mainFrm.test_tbl.test_type).Rows)
+                if (!tno_list.Contains(Convert_Cls.get_fieldvalue_str(r["test_no"]))) tno_list.Add(Convert_Cls.get_fieldvalue_str(r["test_no"]));
+            testNo_string = tno_list.ToArray();
             if (testNo_string.Length < 1)
             {
                 MessageBox.Show("未有可删除的考场信息。", "系统警告", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

@@ -224,11 +224,13 @@ namespace SchoolBM.Tests
             Assert.Equal(9 - freed, dt.Select("assign_flag=true").Length);
         }
 
-        //取消全部考场：场次、场次实验室都删除，考生都回到未安排；再取消时提示没有考场
+        //取消全部考场：场次（连同手工安排留下的空场次）、场次实验室都删除，考生都回到未安排；再取消时提示没有考场
         [Fact]
         public void kcap_cancel_all_sessions_leaves_nothing_to_cancel()
         {
             kcap_frm frm = english_assigned();
+            new Test_Mess_Tbl().insert_Test_Mess_Tbl(u, y, n, t, "099", DateTime.Today, DateTime.Now);
+            new Test_Lab_Tbl().insert_Test_Lab_Tbl(u, y, n, t, "099", "机房一", "");
             Assert.Single(TestHelper.run(() => click(frm, "canceltnoall_tbtn_Click")));
             Assert.Empty(sessions().Rows);
             Assert.Empty(new Test_Lab_Tbl().select_Test_Lab_Tbl_dt(u, y, n, t).Rows);
