@@ -915,7 +915,7 @@ namespace 新版校级报名管理系统.PrintData
 				currentpage=0;
 				To_page=printDT.Select("换页=true").Length;
 				printDocument=new System.Drawing.Printing.PrintDocument();
-				PaperSize ps=new PaperSize("Your Paper Name",1000,700);
+				PaperSize ps=new PaperSize("Your Paper Name",827,1169);
 				ps.RawKind=(int)PaperKind.A4;
 				printDocument.DefaultPageSettings.PaperSize=ps;
 				printDocument.BeginPrint += new PrintEventHandler(printDocument_BeginPrint);
@@ -1062,7 +1062,7 @@ namespace 新版校级报名管理系统.PrintData
 			{
 				currentpage=0;
 				printDocument=new System.Drawing.Printing.PrintDocument();
-				PaperSize ps=new PaperSize("Your Paper Name",1000,700);
+				PaperSize ps=new PaperSize("Your Paper Name",827,1169);
 				ps.RawKind=(int)PaperKind.A4;
 				printDocument.DefaultPageSettings.PaperSize=ps;
 				printDocument.BeginPrint += new PrintEventHandler(printDocument_BeginPrint);

@@ -499,6 +499,7 @@ namespace 新版校级报名管理系统.PrintData
 
         private void 打印ToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (stud_dt == null) return;
             DataTable stud_dt2 = stud_dt.Clone();
             DataTable stud_dt_buf = stud_dt;
             foreach (DataGridViewRow r in studview.SelectedRows)
@@ -682,7 +683,7 @@ namespace 新版校级报名管理系统.PrintData
                 return;
             }
             page_count = get_page_count(stud_dt.Rows.Count,page_size);
-            PaperSize paperSize = new PaperSize("Your Paper Name", 1000, 700);
+            PaperSize paperSize = new PaperSize("Your Paper Name", 827, 1169);
             paperSize.RawKind = (int)PaperKind.A4;
             printDocument.DefaultPageSettings.PaperSize = paperSize;
             printDocument.BeginPrint += new PrintEventHandler(printDocument_BeginPrint);

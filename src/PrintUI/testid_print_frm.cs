@@ -1103,10 +1103,6 @@ namespace 新版校级报名管理系统.PrintData
                      myGrap.Graphics.DrawImage(photo, cert.seal_ph);
                      photo.Dispose();
                  }
-                 else
-                 {
-                     MessageBox.Show("印章相片 " + sealPhotofile + " 不存在");
-                 }
 
              }
              catch
@@ -1337,7 +1333,7 @@ namespace 新版校级报名管理系统.PrintData
             page_count = get_page_count(stud_dt.Rows.Count, 6);
 
             //由于打印机的页面方向不能对其进行设置，故通过纸张进行变向的设置
-            PaperSize ps = new PaperSize("Your Paper Name", 1000, 700);
+            PaperSize ps = new PaperSize("Your Paper Name", 827, 1169);
             ps.RawKind = (int)PaperKind.A4;
             printDocument.DefaultPageSettings.PaperSize = ps;
 
@@ -1363,6 +1359,8 @@ namespace 新版校级报名管理系统.PrintData
             }
             location_current_rec(stud_dt.Rows.Count, 18, print_idx);
 
+            //印章图片不存在时在预览之前提示（Mono 在画页面时弹出提示框会重画预览而崩溃）
+            if (!File.Exists(upload_seal.get_seal_file())) MessageBox.Show("印章相片 " + upload_seal.get_seal_file() + " 不存在");
             PrintPreviewDialogEx dd = new PrintPreviewDialogEx(this);
             //预览使用单独的打印文档
             PrintDocument preview_doc = new PrintDocument();

@@ -158,7 +158,7 @@ namespace SchoolBM.Tests
             return hit * 2 > n;
         }
 
-        //准考证：添加印章图片前每画一张准考证提示一次印章不存在；添加后全部考生每页6张，各张相片是该考生的
+        //准考证：添加印章图片前，预览之前提示印章不存在，画页面时不弹提示；添加后全部考生每页6张，各张相片是该考生的
         [Fact]
         public void testid_tickets_six_a_page_with_photo_and_seal()
         {
@@ -166,11 +166,10 @@ namespace SchoolBM.Tests
             testid_print_frm frm = new testid_print_frm();
             click(frm, "FS1Btn_Click");
             Assert.Equal(9, field<DataGridView>(frm, "studview").Rows.Count);
-            Assert.Empty(preview(() => frm.print_stud_data_preview()));
+            Assert.Equal(new List<string> { "印章相片 " + upload_seal.get_seal_file() + " 不存在" }, preview(() => frm.print_stud_data_preview()));
             List<string> msgs = new List<string>();
-            draw_pages(frm, "printDocument_BeginPrintEX", "printDocument_PrintPage", msgs);
-            Assert.Equal(9, msgs.Count);
-            Assert.Equal("印章相片 " + upload_seal.get_seal_file() + " 不存在", msgs[0]);
+            Assert.Equal(2, draw_pages(frm, "printDocument_BeginPrintEX", "printDocument_PrintPage", msgs).Count);
+            Assert.Empty(msgs);
 
             upload_seal seal = new upload_seal();
             seal.seal_file = Path.Combine(Path.GetTempPath(), "seal.png");
@@ -265,6 +264,16 @@ namespace SchoolBM.Tests
                 Assert.True(has_photo(pages[page], photo, Convert.ToString(row["学号"])), "第" + (page + 1) + "页第" + (shu + 1) + "个相片");
                 shu++;
             }
+        }
+
+        //考生核对资料：未选取考生时右键“打印选中的考生”什么也不做
+        [Fact]
+        public void hdzl_print_selected_before_choosing_does_nothing()
+        {
+            TestHelper.start();
+            hdzl_print_frm frm = new hdzl_print_frm();
+            Assert.Empty(TestHelper.run(() => click(frm, "打印ToolStripMenuItem_Click")));
+            Assert.Null(frm.stud_dt);
         }
 
         //考生核对资料：全部考生（包括未安排考场的）每页18个，各行的相片是该考生的
