@@ -67,7 +67,7 @@ namespace 新版校级报名管理系统.Tbl
         public DataTable get_LabMsg_Tbl_dt_canap(string unit_id, string year_id, string year_no, string test_type)
         {
             tb_class tb = new tb_class();
-            tb.sql = "select lab_tbl.*,(select count(*) from labmsg as lab where lab.unit_id=lab_tbl.unit_id and lab.year_id=lab_tbl.year_id and lab.year_no=lab_tbl.year_no and lab.test_type=lab_tbl.test_type and lab.linkno=lab_tbl.linkno and lab.linkno>0) as linkshu from labmsg as lab_tbl where lab_tbl.unit_id=? and lab_tbl.year_id=? and lab_tbl.year_no=? and lab_tbl.b_canap=1 order by lab_tbl.linkno";
+            tb.sql = "select lab_tbl.*,(select count(*) from labmsg as lab where lab.unit_id=lab_tbl.unit_id and lab.year_id=lab_tbl.year_id and lab.year_no=lab_tbl.year_no and lab.linkno=lab_tbl.linkno and lab.linkno>0) as linkshu from labmsg as lab_tbl where lab_tbl.unit_id=? and lab_tbl.year_id=? and lab_tbl.year_no=? and lab_tbl.b_canap=1 order by lab_tbl.linkno";
             tb.com = new OleDbCommand(tb.sql, mainFrm.DB.dbconn);
             tb.com.Parameters.Add("@unit_id", OleDbType.WChar, 6);
             tb.com.Parameters["@unit_id"].Value = unit_id;

@@ -905,8 +905,8 @@ namespace 新版校级报名管理系统.Tbl
             DataTable dt = new DataTable();
 
             cls.sql = "SELECT max_shu, LabMsg.Lab_Name AS Lab_Name, Test_Lab.Test_No AS Test_No, LabMsg.unit_id AS unit_id ,nolist,linkno ";
-            cls.sql += "FROM LabMsg INNER JOIN Test_Lab ON (LabMsg.Lab_Name = Test_Lab.Lab_Name) AND (LabMsg.test_type = Test_Lab.test_type) AND (LabMsg.year_no = Test_Lab.Year_No) AND (LabMsg.year_id = Test_Lab.Year_ID) AND (LabMsg.unit_id = Test_Lab.unit_id) ";
-            cls.sql += "WHERE Test_Lab.unit_id=? and  Test_Lab.Year_ID=? and Test_Lab.Year_No=? and Test_Lab.Test_No=? ";
+            cls.sql += "FROM LabMsg INNER JOIN Test_Lab ON (LabMsg.Lab_Name = Test_Lab.Lab_Name) AND (LabMsg.year_no = Test_Lab.Year_No) AND (LabMsg.year_id = Test_Lab.Year_ID) AND (LabMsg.unit_id = Test_Lab.unit_id) ";
+            cls.sql += "WHERE Test_Lab.unit_id=? and  Test_Lab.Year_ID=? and Test_Lab.Year_No=? and Test_Lab.Test_No=? and Test_Lab.test_type=? ";
 
 
             cls.com = new OleDbCommand(cls.sql, mainFrm.DB.dbconn);
@@ -919,6 +919,7 @@ namespace 新版校级报名管理系统.Tbl
             cls.com.Parameters["@year_id"].Value = year_id;
             cls.com.Parameters["@year_no"].Value = year_no;
             cls.com.Parameters["@test_no"].Value = test_no;
+            cls.com.Parameters.Add("@test_type", OleDbType.WChar, 30).Value = mainFrm.test_tbl.test_type;
             try
             {
                 cls.da = new OleDbDataAdapter();

@@ -13,7 +13,7 @@ namespace 新版校级报名管理系统.Tbl
         public DataTable select_Test_Lab_Tbl_dt(string unit_id, string year_id, string year_no, string test_type)
         {
             tb_class tb = new tb_class();
-            tb.sql = "select Test_Lab.Lab_Name as lab_name,LabMsg.linkno as linkno from Test_Lab left join LabMsg on (LabMsg.Lab_Name = Test_Lab.Lab_Name) AND (LabMsg.test_type = Test_Lab.test_type) AND (LabMsg.year_no = Test_Lab.Year_No) AND (LabMsg.year_id = Test_Lab.Year_ID) AND (LabMsg.unit_id = Test_Lab.unit_id)";
+            tb.sql = "select Test_Lab.Lab_Name as lab_name,LabMsg.linkno as linkno from Test_Lab left join LabMsg on (LabMsg.Lab_Name = Test_Lab.Lab_Name) AND (LabMsg.year_no = Test_Lab.Year_No) AND (LabMsg.year_id = Test_Lab.Year_ID) AND (LabMsg.unit_id = Test_Lab.unit_id)";
             tb.sql += " where Test_Lab.unit_id=? and Test_Lab.Year_ID=? and Test_Lab.Year_No=? and Test_Lab.Test_Type=?";
             tb.sql += " group by Test_Lab.Lab_Name,LabMsg.linkno order by LabMsg.linkno,Test_Lab.Lab_Name";
             tb.com = new OleDbCommand(tb.sql, mainFrm.DB.dbconn);

@@ -306,12 +306,19 @@ namespace SchoolBM.Tests
             TestHelper.run(() => frm.Close());
         }
 
-        //保存考场安排：勾选的考生按实验室剩余座位放入选定场次，跳过该实验室不安排的科目
+        //保存考场安排：勾选的考生按实验室剩余座位放入选定场次，跳过该实验室不安排的科目；
+        //同批另一考试下建立的实验室也可安排，另一考试同号场次的实验室不列入
         [Fact]
         public void handmade_puts_ticked_candidates_into_the_chosen_session_and_lab()
         {
             tgx_candidates();
+            Assert.Equal(1, new LabMsg_Tbl().insert_LabMsg_Tbl_row(u, y, n, "英语应用能力考试", "机房三", 3, 1, new List<string>(), new List<string>(), mainFrm.course_tbl));
+            Assert.Equal(1, new Test_Lab_Tbl().insert_Test_Lab_Tbl(u, y, n, "英语应用能力考试", "001", "机房三", ""));
             handmade_ap frm = open_handmade();
+            DataGridView kcapview = field<DataGridView>(frm, "kcapview");
+            Assert.Equal("机房一", kcapview.Rows[0].Cells["实验室列表"].Value);
+            Assert.Equal("机房三", kcapview.Rows[2].Cells["实验室列表"].Value);
+            Assert.Equal("3", kcapview.Rows[2].Cells["可安排人数"].Value);
             cell_click(frm, "kcapview_CellClick", 1);
             cell_click(frm, "lab_msg_view_CellClick", 0);
             Assert.Equal("3", field<Label>(frm, "lab_count").Text);
@@ -327,6 +334,10 @@ namespace SchoolBM.Tests
                 Assert.Equal(1, Convert.ToInt32(r["ks_pc"]));
             }
             Assert.EndsWith("尚未安排的考生人数为：6", frm.Text);
+            cell_click(frm, "kcapview_CellClick", 2);
+            Assert.Empty(TestHelper.run(() => cell_click(frm, "lab_msg_view_CellClick", 0)));
+            Assert.Empty(TestHelper.run(() => click(frm, "save_kc_Click")));
+            Assert.Equal(3, studs().Select("test_no='003' and lab_name='机房三' and assign_flag=true").Length);
             TestHelper.run(() => frm.Close());
         }
 
