@@ -563,6 +563,10 @@ namespace 新版校级报名管理系统.scoreManage
                 int shu = 0;
                 foreach (DataRow row in this.insert_tbl.Rows)
                 {
+                    if (row.HasErrors)
+                    {
+                        continue;
+                    }
                     string KS_PC_ls;
                     KS_PC_ls = Convert_Cls.get_fieldvalue_str(row["KS_year"])
                         + Convert_Cls.get_fieldvalue_str(row["KS_xh"]);
@@ -698,6 +702,10 @@ namespace 新版校级报名管理系统.scoreManage
                     if (add_row > 0)
                     {
                         stud_idx++;
+                    }
+                    else
+                    {
+                        row.RowError = "未写入excel";
                     }
                 }
                 return stud_idx-1;
