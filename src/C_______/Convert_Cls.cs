@@ -26,13 +26,13 @@ namespace 新版校级报名管理系统 {
 
 		public static int get_fieldvalue_int(object obj)
 		{
-			try{return Convert.ToInt16(obj);}
+			try{return Convert.ToInt32(obj);}
 			catch{return -1;}
 		}
 
 		public static int get_fieldvalue_int_0(object obj)
 		{
-			try{return Convert.ToInt16(obj);}
+			try{return Convert.ToInt32(obj);}
 			catch{return 0;}
 		}
 
