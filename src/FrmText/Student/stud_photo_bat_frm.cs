@@ -167,7 +167,10 @@ namespace 新版校级报名管理系统.StudManage
             subdinfo = dinfo.GetDirectories();
             foreach (DirectoryInfo dsub in subdinfo)
             {
-                find_photo_path(photo_NO, dsub, stud);
+                if (find_photo_path(photo_NO, dsub, stud))
+                {
+                    return true;
+                }
             }
             string img_filename = "";
             img_filename = Path.Combine(dinfo.FullName, photo_NO + ".jpg");
@@ -262,6 +265,10 @@ namespace 新版校级报名管理系统.StudManage
             {
                 FileInfo info = new FileInfo(photo_file);
                 long stud_id = Convert_Cls.get_fieldvalue_long_0(stud_row["id"]);
+                if (photo_pbox.Image == null)
+                {
+                    return;
+                }
                 Bitmap bmap = new Bitmap(photo_pbox.Width, photo_pbox.Height);
                 photo_pbox.DrawToBitmap(bmap, new System.Drawing.Rectangle(0, 0, photo_pbox.Width, photo_pbox.Height));
                 if (replace)
@@ -313,7 +320,9 @@ namespace 新版校级报名管理系统.StudManage
                     if (System.IO.File.Exists(fpath))
                     {
                         FileStream fs = new FileStream(fpath, FileMode.Open, FileAccess.Read);
-                        pbox.Image = Image.FromStream(fs);
+                        Image img = Image.FromStream(fs);
+                        pbox.Image = new Bitmap(img);
+                        img.Dispose();
                         fs.Close();
                         fs.Dispose();
                     }
@@ -335,7 +344,9 @@ namespace 新版校级报名管理系统.StudManage
                 }
             }
             catch
-            { }
+            {
+                pbox.Image = null;
+            }
         }
 
         private System.Drawing.Image DrawLableBar(string prestr, int wid, int hei)
