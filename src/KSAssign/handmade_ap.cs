@@ -445,6 +445,7 @@ namespace 新版校级报名管理系统.KSAssign
                 if (e.RowIndex >= 0)
                 {
                     kc_view_select = e.RowIndex;
+                    lab_view_select = 0;
                     show_labMsg(e.RowIndex);
                 }
             }

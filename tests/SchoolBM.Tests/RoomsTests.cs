@@ -341,6 +341,25 @@ namespace SchoolBM.Tests
             TestHelper.run(() => frm.Close());
         }
 
+        //在两个实验室的场次点了第二个实验室，再点另一个场次：保存放入新场次显示的第一个实验室
+        [Fact]
+        public void handmade_clicking_another_session_saves_into_its_first_lab()
+        {
+            tgx_candidates();
+            LabMsg_Tbl l = new LabMsg_Tbl();
+            foreach (string lab in new[] { "机房一", "机房二" }) l.bind_LabMsg_Tbl(Convert.ToInt64(l.lab_exist(u, y, n, t, lab).Rows[0]["id"]), 1);
+            add_lab("机房三", 3);
+            handmade_ap frm = open_handmade();
+            Assert.Equal("机房三", field<DataGridView>(frm, "kcapview").Rows[0].Cells["实验室列表"].Value);
+            cell_click(frm, "kcapview_CellClick", 1);
+            cell_click(frm, "lab_msg_view_CellClick", 1);
+            cell_click(frm, "kcapview_CellClick", 0);
+            Assert.Equal("3", field<Label>(frm, "lab_count").Text);
+            Assert.Empty(TestHelper.run(() => click(frm, "save_kc_Click")));
+            Assert.Equal(3, studs().Select("test_no='001' and lab_name='机房三' and assign_flag=true").Length);
+            TestHelper.run(() => frm.Close());
+        }
+
         //删除选中考场：场次与其实验室删除
         [Fact]
         public void handmade_deletes_the_selected_session()
