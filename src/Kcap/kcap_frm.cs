@@ -1527,6 +1527,7 @@ namespace 新版校级报名管理系统.KSAssign
                                     if (couse_list.Contains(course))
                                     {
                                         studindex++;
+                                        i_3--;
                                     }
                                     else
                                     {
@@ -1562,6 +1563,7 @@ namespace 新版校级报名管理系统.KSAssign
                                         if (couse_list.Contains(course))
                                         {
                                             studindex++;
+                                            i_3--;
                                         }
                                         else
                                         {

@@ -147,6 +147,8 @@ namespace SchoolBM.Tests
             DataTable dt = studs();
             Assert.Equal(12, dt.Select("assign_flag=true and test_no<>''").Length);
             Assert.Empty(dt.Select("lab_name='机房二' and course='计算机一级'"));
+            //跳过的一级考生不占座位：第一批的机房二坐满3名二级考生
+            Assert.Equal(3, dt.Select("ks_pc=1 and lab_name='机房二'").Length);
             //同一考生的两科不在同一批次
             Assert.Empty(new morecourse_tbl().get_ctstud_dt(u, y, n, t).Rows);
             foreach (DataRow r in sessions().Rows)
