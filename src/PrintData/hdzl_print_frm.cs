@@ -104,8 +104,10 @@ namespace 新版校级报名管理系统.PrintData
                 if (p_frm.saveDlg.ShowDialog() == DialogResult.OK)
                 {
                     pr.save_path = p_frm.saveDlg.SelectedPath;
+                    PrintController old_controller = Document.PrintController;
                     Document.PrintController = pr;
                     Document.Print();
+                    Document.PrintController = old_controller;
                 }
             }
             private void Stripbutton1_Click(object sender, EventArgs e)
@@ -682,6 +684,15 @@ namespace 新版校级报名管理系统.PrintData
                 MessageBox.Show("未有打印考生数据。");
                 return;
             }
+            if (byclasschbox.Checked)
+            {
+                DataTable dt_sorted = stud_dt.Clone();
+                foreach (DataRow sr in stud_dt.Select("1=1", "acad_name, depa_name, spec_name, grade_name, class_name"))
+                {
+                    dt_sorted.ImportRow(sr);
+                }
+                stud_dt = dt_sorted;
+            }
             page_count = get_page_count(stud_dt.Rows.Count,page_size);
             PaperSize paperSize = new PaperSize("Your Paper Name", 827, 1169);
             paperSize.RawKind = (int)PaperKind.A4;
@@ -828,7 +839,7 @@ namespace 新版校级报名管理系统.PrintData
             {
                 
                 DataTable dt2 = stud_dt.Clone();
-                DataRow[] dtr = stud_dt.Select("1=1", "class_name");
+                DataRow[] dtr = stud_dt.Select("1=1", "acad_name, depa_name, spec_name, grade_name, class_name");
                 for (int i = 0; i < dtr.Length; i++)
                 {
                     dt2.ImportRow(dtr[i]);
@@ -1024,6 +1035,7 @@ namespace 新版校级报名管理系统.PrintData
                 {
                     Cert_Photo_View = System.Drawing.Image.FromFile(filename);                    
                     myGrap.Graphics.DrawImage(Cert_Photo_View, certLocate.Photo_File);
+                    Cert_Photo_View.Dispose();
                 }
                     
             }
