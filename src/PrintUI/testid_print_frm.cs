@@ -663,6 +663,7 @@ namespace 新版校级报名管理系统.PrintData
             }
             print_idx = -1;
             stud_ridx = -1;
+            sort_stud_dt_by_class();
             page_count = get_page_count(stud_dt.Rows.Count, 6);
 
             PaperSize ps = new PaperSize("Your Paper Name", 100, 70);
@@ -709,6 +710,20 @@ namespace 新版校级报名管理系统.PrintData
         /// 是否在开始打印时显示打印对话框
         /// </summary>
         public static bool show_dlg = true;
+
+        /// <summary>
+        /// 按班打印时，按学院、系别、专业、年级、班级对源数据排序
+        /// </summary>
+        private void sort_stud_dt_by_class()
+        {
+            if (!byclasschbox.Checked) return;
+            DataTable newdt = stud_dt.Clone();
+            foreach (DataRow r in stud_dt.Select("1=1", "acad_name, depa_name, spec_name, grade_name, class_name"))
+            {
+                newdt.ImportRow(r);
+            }
+            stud_dt = newdt;
+        }
 
         /// <summary>
         /// 开始打印准考证
@@ -855,7 +870,7 @@ namespace 新版校级报名管理系统.PrintData
             {
                 //如果按班打印，对源数据按班别进行排序，否则会出现空白页
                 DataTable newdt = stud_dt.Clone();
-                DataRow[] rows = stud_dt.Select("1=1", "class_name");
+                DataRow[] rows = stud_dt.Select("1=1", "acad_name, depa_name, spec_name, grade_name, class_name");
                 for (int i = 0; i < rows.Length; i++)
                 {
                     newdt.ImportRow(rows[i]);
@@ -1330,6 +1345,7 @@ namespace 新版校级报名管理系统.PrintData
             }
             print_idx = 0;
             stud_ridx = -1;
+            sort_stud_dt_by_class();
             page_count = get_page_count(stud_dt.Rows.Count, 6);
 
             //由于打印机的页面方向不能对其进行设置，故通过纸张进行变向的设置
@@ -1521,8 +1537,10 @@ namespace 新版校级报名管理系统.PrintData
                 if (p_frm.saveDlg.ShowDialog() == DialogResult.OK)
                 {
                     pr.save_path = p_frm.saveDlg.SelectedPath;//保存为全路径
+                    PrintController old_pc = this.Document.PrintController;
                     this.Document.PrintController = pr;//自定义打印预览控制器:可以保存为图片
                     this.Document.Print();
+                    this.Document.PrintController = old_pc;
                 }
             }
 
