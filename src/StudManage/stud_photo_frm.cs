@@ -105,7 +105,10 @@ namespace 新版校级报名管理系统.StudManage
                     if (File.Exists(file))
                     {
                         FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read);
-                        pbox.Image = Image.FromStream(fs);
+                        using (Image img = Image.FromStream(fs))
+                        {
+                            pbox.Image = new Bitmap(img);
+                        }
                         fs.Close();
                         fs.Dispose();
                     }
