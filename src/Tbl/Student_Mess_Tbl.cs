@@ -1062,18 +1062,20 @@ namespace 新版校级报名管理系统.Tbl
 
             int a = rd.Next();
 
-            cls.sql = "Select top " + Convert.ToString(stud_shu) + " * from Student_Mess where unit_id=? and year_id=? and year_no=? and course=? and Toll_Flag=? and Assign_Flag=? ";
+            cls.sql = "Select top " + Convert.ToString(stud_shu) + " * from Student_Mess where unit_id=? and year_id=? and year_no=? and test_type=? and course=? and Toll_Flag=? and Assign_Flag=? ";
             cls.sql += " order by rnd(rnd(" + Convert.ToString(-1 * a) + "*id))";
             cls.com = new OleDbCommand(cls.sql, mainFrm.DB.dbconn);
             cls.com.Parameters.Add("@unit_id", OleDbType.WChar, 6);
             cls.com.Parameters.Add("@year_id", OleDbType.WChar, 2);
             cls.com.Parameters.Add("@year_no", OleDbType.WChar, 1);
+            cls.com.Parameters.Add("@test_type", OleDbType.WChar, 30);
             cls.com.Parameters.Add("@course", OleDbType.WChar, 30);
             cls.com.Parameters.Add("@Toll_Flag", OleDbType.Boolean);
             cls.com.Parameters.Add("@Assign_Flag", OleDbType.Boolean);
             cls.com.Parameters["@unit_id"].Value = unit_id;
             cls.com.Parameters["@year_id"].Value = year_id;
             cls.com.Parameters["@year_no"].Value = year_no;
+            cls.com.Parameters["@test_type"].Value = test_type;
             cls.com.Parameters["@course"].Value = course;
             cls.com.Parameters["@Toll_Flag"].Value = true;
             cls.com.Parameters["@Assign_Flag"].Value = false;
@@ -1435,7 +1437,7 @@ namespace 新版校级报名管理系统.Tbl
         {
             tb_class cls = new tb_class();
             cls.sql = "select * from Student_Mess ";
-            cls.sql += " where unit_id=? and year_id=? and year_no=? and test_type=? and cert_id=? and course_name=?";
+            cls.sql += " where unit_id=? and year_id=? and year_no=? and test_type=? and cert_id=? and course=?";
 
             cls.com = new OleDbCommand(cls.sql, mainFrm.DB.dbconn);
             cls.com.Parameters.Add("unit_id", OleDbType.WChar, 6);
