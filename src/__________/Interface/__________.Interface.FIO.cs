@@ -36,6 +36,7 @@ namespace 新版校级报名管理系统.Interface
         public static bool EncryptFile(string filePath)
         {
             string savePath = get_file_tmpname(filePath);
+            bool encrypted = false;
             try
             {
                 DESCryptoServiceProvider des = new DESCryptoServiceProvider();//声明des对象
@@ -69,7 +70,7 @@ namespace 新版校级报名管理系统.Interface
                 cs.FlushFinalBlock();//写入文件
 
                 //open the saveFile to write
-                fr = File.OpenWrite(savePath);
+                fr = File.Create(savePath);
                 //write to file
                 foreach (byte b in ms.ToArray())
                 {
@@ -78,6 +79,7 @@ namespace 新版校级报名管理系统.Interface
                 fr.Close();//close file to save
                 cs.Close();
                 ms.Close();
+                encrypted = true;
                 return true;
             }
             catch
@@ -88,7 +90,8 @@ namespace 新版校级报名管理系统.Interface
             {
                 try
                 {
-                    File.Copy(savePath, filePath, true);
+                    if (encrypted)
+                        File.Copy(savePath, filePath, true);
                     File.Delete(savePath);
 
                 }
@@ -129,7 +132,7 @@ namespace 新版校级报名管理系统.Interface
             cs.FlushFinalBlock();//写入文件
 
             //open the saveFile to write
-            fr = File.OpenWrite(savePath);
+            fr = File.Create(savePath);
             //write to file
             foreach (byte b in ms.ToArray())
             {
@@ -182,7 +185,7 @@ namespace 新版校级报名管理系统.Interface
                 cs.FlushFinalBlock();//写入文件
 
                 //open the saveFile to write
-                fr = File.OpenWrite(savePath);
+                fr = File.Create(savePath);
                 //write to file
                 foreach (byte b in ms.ToArray())
                 {
@@ -240,7 +243,7 @@ namespace 新版校级报名管理系统.Interface
                 cs.FlushFinalBlock();//写入文件
 
                 //open the saveFile to write
-                fr = File.OpenWrite(savePath);
+                fr = File.Create(savePath);
                 //write to file
                 foreach (byte b in ms.ToArray())
                 {
@@ -357,7 +360,7 @@ namespace 新版校级报名管理系统.Interface
                 cs.Close();
                 ms.Close();
 
-                return ms;
+                return new MemoryStream(ms.ToArray());
             }
             catch
             {
