@@ -618,7 +618,7 @@ namespace 新版校级报名管理系统.Updata
                 else
                 {
                     System.Windows.Forms.MessageBox.Show("没有可以安排的后备批次，请先添加批次时间");
-                    System.Environment.Exit(0);
+                    return;
                 }
             }
             catch (Exception ex)
