@@ -1101,6 +1101,7 @@ namespace 新版校级报名管理系统.scoreManage
                 if (rec.update_record(Apply_cert_time, KS_PC, fz_time) == -1)
                 {
                     MessageBox.Show("更新发证时间不成功！");
+                    return;
                 }
                 string[] strs = KS_PC.Split(new char[] { '◎' });
                 string tbl;
