@@ -259,7 +259,7 @@ namespace  新版校级报名管理系统.scoreManage
             DirectoryInfo[] subdirs = dinfo.GetDirectories();
             foreach (DirectoryInfo sdf in subdirs)
             {
-                find_photo_path(photo_NO, sdf, stud);
+                if (find_photo_path(photo_NO, sdf, stud)) return true;
             }
             //------
             {
@@ -298,6 +298,7 @@ namespace  新版校级报名管理系统.scoreManage
                         }
                     }
                 }
+                if (photo_pbox.Image == null) return false;
                 FileInfo finfo = new FileInfo(full_file_name);
                 //------------------------
                 string tbl_name = Convert_Cls.get_fieldvalue_str(stud["KS_year"]) + Convert_Cls.get_fieldvalue_str(stud["KS_xh"]) + "tgx";
@@ -418,8 +419,11 @@ namespace  新版校级报名管理系统.scoreManage
                     string str_path = file_name;
                     if (File.Exists(str_path))
                     {
+                        pbox.Image = null;
                         FileStream file = new FileStream(str_path, FileMode.Open, FileAccess.Read);
-                        pbox.Image = Image.FromStream(file);
+                        Image img = Image.FromStream(file);
+                        pbox.Image = new Bitmap(img);
+                        img.Dispose();
                         file.Close();
                         file.Dispose();
                     }
