@@ -186,6 +186,7 @@ namespace 新版校级报名管理系统.scoreManage
                             catch (Exception err)
                             {
                                 MessageBox.Show(err.Message);
+                                q = kspc_dt.Rows.Count;
                             }
                             finally
                             {
@@ -245,6 +246,7 @@ namespace 新版校级报名管理系统.scoreManage
                             catch (Exception err)
                             {
                                 MessageBox.Show(err.Message);
+                                q = kspc_dt.Rows.Count;
                             }
                             finally
                             {
@@ -291,6 +293,7 @@ namespace 新版校级报名管理系统.scoreManage
                             catch (Exception err)
                             {
                                 MessageBox.Show(err.Message);
+                                q = kspc_dt.Rows.Count;
                             }
                             finally
                             {
@@ -350,6 +353,7 @@ namespace 新版校级报名管理系统.scoreManage
                             catch (Exception err)
                             {
                                 MessageBox.Show(err.Message);
+                                q = kspc_dt.Rows.Count;
                             }
                             finally
                             {
@@ -457,6 +461,7 @@ namespace 新版校级报名管理系统.scoreManage
                             catch (Exception err)
                             {
                                 MessageBox.Show(err.Message);
+                                q = kspc_dt.Rows.Count;
                             }
                             finally
                             {
@@ -516,6 +521,7 @@ namespace 新版校级报名管理系统.scoreManage
                             catch (Exception err)
                             {
                                 MessageBox.Show(err.Message);
+                                q = kspc_dt.Rows.Count;
                             }
                             finally
                             {
@@ -562,6 +568,7 @@ namespace 新版校级报名管理系统.scoreManage
                             catch (Exception err)
                             {
                                 MessageBox.Show(err.Message);
+                                q = kspc_dt.Rows.Count;
                             }
                             finally
                             {
@@ -621,6 +628,7 @@ namespace 新版校级报名管理系统.scoreManage
                             catch (Exception err)
                             {
                                 MessageBox.Show(err.Message);
+                                q = kspc_dt.Rows.Count;
                             }
                             finally
                             {
