@@ -173,7 +173,7 @@ namespace 新版校级报名管理系统.Tbl
 
         public int insert_unit_mess_tbl(OleDbConnection con, DataTable unit_dt)
         {
-            if (unit_dt == null)
+            if ((unit_dt == null) || (unit_dt.Rows.Count == 0))
             {
                 return -1;
             }
