@@ -86,16 +86,16 @@ namespace 新版校级报名管理系统.KSAssign
             }
             if (binds_list_tmp_index >= 0)
             {//如果找到对应的互斥信息
-                bool is_new = false;
+                bool b_inlist = false;
                 for (int i = 0; i < bind_list[binds_list_tmp_index].lab_list.Count; i++)
                 {
                     if (bind_list[binds_list_tmp_index].lab_list[i].lab_name.Equals(lab_name))
                     {
-                        is_new = true;
+                        b_inlist = true;
                         break;
                     }
                 }
-                if (!is_new)
+                if (!b_inlist)
                 {//如果这个实验类型是新加入的话，才加入
                     lab_struct lab_new = new lab_struct();
                     lab_new.lab_name = lab_name;

@@ -1550,10 +1550,10 @@ namespace 新版校级报名管理系统.KSAssign
                                 DataRow[] r = labdt.Select("linkno=" + zuhsh);
                                 t1_tbl.insert_Test_Mess_Tbl(mainFrm.unit_tbl.unit_id, mainFrm.test_tbl.year_id, mainFrm.test_tbl.year_no, mainFrm.test_tbl.test_type, test_no,
                                     ks_time.test_date, ks_time.test_time);
-                                foreach (DataRow ddd in r)
+                                foreach (DataRow dr in r)
                                 {
-                                    labshu = Convert_Cls.get_fieldvalue_int_0(ddd["max_shu"]);
-                                    labname = Convert_Cls.get_fieldvalue_str(ddd["Lab_Name"]);
+                                    labshu = Convert_Cls.get_fieldvalue_int_0(dr["max_shu"]);
+                                    labname = Convert_Cls.get_fieldvalue_str(dr["Lab_Name"]);
                                     t2_tbl.insert_Test_Lab_Tbl(mainFrm.unit_tbl.unit_id, mainFrm.test_tbl.year_id, mainFrm.test_tbl.year_no, mainFrm.test_tbl.test_type,
                                         test_no, labname, "");
                                     for (int i_3 = 0; i_3 < labshu && studindex < stud_dt.Rows.Count; i_3++)

@@ -10,10 +10,8 @@ using 新版校级报名管理系统.Tbl;
 
 namespace 新版校级报名管理系统.KSAssign
 {
-	// Token: 0x020000D9 RID: 217
 	public class lab_bind_frm : normal_frm
 	{
-		// Token: 0x06000B29 RID: 2857 RVA: 0x00049FE4 File Offset: 0x000481E4
 		public lab_bind_frm(Course_Tbl course_tbl)
 		{
 			this.InitializeComponent();
@@ -159,7 +157,6 @@ namespace 新版校级报名管理系统.KSAssign
 			base.ResumeLayout(false);
 		}
 
-		// Token: 0x06000B2B RID: 2859 RVA: 0x0004A128 File Offset: 0x00048328
 		private void lab_bind_frm_Load(object sender, EventArgs e)
 		{
 			base.init_icon();
@@ -173,7 +170,6 @@ namespace 新版校级报名管理系统.KSAssign
 			this.show_bindview(mainFrm.unit_tbl.unit_id, mainFrm.test_tbl.year_id, mainFrm.test_tbl.year_no, mainFrm.test_tbl.test_type);
 		}
 
-		// Token: 0x06000B2D RID: 2861 RVA: 0x0004A260 File Offset: 0x00048460
 		public void show_labview(string unit_id, string year_id, string year_no, string test_type)
 		{
 			this.labview.Rows.Clear();
@@ -203,7 +199,6 @@ namespace 新版校级报名管理系统.KSAssign
 			}
 		}
 
-		// Token: 0x06000B2E RID: 2862 RVA: 0x0004A450 File Offset: 0x00048650
 		public void show_bindview(string unit_id, string year_id, string year_no, string test_type)
 		{
 			this.bindview.Rows.Clear();
@@ -216,8 +211,8 @@ namespace 新版校级报名管理系统.KSAssign
 			bind_class bind_class = new bind_class();
 			foreach (object obj in dataTable.Rows)
 			{
-				DataRow linkno_0_row = (DataRow)obj;
-				bind_class.add_bind_list(linkno_0_row);
+				DataRow bind_row = (DataRow)obj;
+				bind_class.add_bind_list(bind_row);
 			}
 			foreach (bind_struct bind_struct in bind_class.bind_list)
 			{
@@ -230,7 +225,6 @@ namespace 新版校级报名管理系统.KSAssign
 			}
 		}
 
-		// Token: 0x06000B2F RID: 2863 RVA: 0x0004A5E8 File Offset: 0x000487E8
 		private void bindview_CellClick(object sender, DataGridViewCellEventArgs e)
 		{
 			try
@@ -280,17 +274,14 @@ namespace 新版校级报名管理系统.KSAssign
 			}
 		}
 
-		// Token: 0x06000B30 RID: 2864 RVA: 0x00002ACC File Offset: 0x00000CCC
 		private void labview_CellValueChanged(object sender, DataGridViewCellEventArgs e)
 		{
 		}
 
-		// Token: 0x06000B31 RID: 2865 RVA: 0x00002ACC File Offset: 0x00000CCC
 		private void 绑定选定的实验室为一组ToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 		}
 
-		// Token: 0x06000B33 RID: 2867 RVA: 0x0004A7C8 File Offset: 0x000489C8
 		public void bind_lab()
 		{
 			try
@@ -298,9 +289,9 @@ namespace 新版校级报名管理系统.KSAssign
 				List<long> list = new List<long>();
 				for (int i = 0; i < this.labview.Rows.Count; i++)
 				{
-					bool flag = Convert_Cls.get_fieldvalue_bool(this.labview.Rows[i].Cells["绑定"].EditedFormattedValue);
+					bool b_bind = Convert_Cls.get_fieldvalue_bool(this.labview.Rows[i].Cells["绑定"].EditedFormattedValue);
 					DataRow dataRow = (DataRow)this.labview.Rows[i].Tag;
-					if (dataRow != null && flag)
+					if (dataRow != null && b_bind)
 					{
 						list.Add(Convert_Cls.get_fieldvalue_long_0(dataRow["id"]));
 					}
@@ -312,24 +303,24 @@ namespace 新版校级报名管理系统.KSAssign
 				else
 				{
 					LabMsg_Tbl labMsg_Tbl = new LabMsg_Tbl();
-					int num = labMsg_Tbl.get_LabMsg_Tbl_maxno(mainFrm.unit_tbl.unit_id, mainFrm.test_tbl.year_id, mainFrm.test_tbl.year_no, mainFrm.test_tbl.test_type);
-					if (num < 0)
+					int linkno = labMsg_Tbl.get_LabMsg_Tbl_maxno(mainFrm.unit_tbl.unit_id, mainFrm.test_tbl.year_id, mainFrm.test_tbl.year_no, mainFrm.test_tbl.test_type);
+					if (linkno < 0)
 					{
 						MessageBox.Show("无法读取到最大的组号。");
 					}
 					else
 					{
-						num++;
-						int num2 = 0;
+						linkno++;
+						int bind_shu = 0;
 						foreach (long id in list)
 						{
-							int num3 = labMsg_Tbl.bind_LabMsg_Tbl(id, num);
-							if (num3 > 0)
+							int ru = labMsg_Tbl.bind_LabMsg_Tbl(id, linkno);
+							if (ru > 0)
 							{
-								num2++;
+								bind_shu++;
 							}
 						}
-						if (num2 == list.Count)
+						if (bind_shu == list.Count)
 						{
 							if (!this.course_tbl.check_ksdata())
 							{
@@ -339,12 +330,12 @@ namespace 新版校级报名管理系统.KSAssign
 							{
 								this.show_labview(mainFrm.unit_tbl.unit_id, mainFrm.test_tbl.year_id, mainFrm.test_tbl.year_no, mainFrm.test_tbl.test_type);
 								this.show_bindview(mainFrm.unit_tbl.unit_id, mainFrm.test_tbl.year_id, mainFrm.test_tbl.year_no, mainFrm.test_tbl.test_type);
-								MessageBox.Show("成功绑定实验室为组" + num + "。", "系统警告", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+								MessageBox.Show("成功绑定实验室为组" + linkno + "。", "系统警告", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 							}
 						}
 						else
 						{
-							labMsg_Tbl.cancel_LabMsg_Tbl_bind(mainFrm.unit_tbl.unit_id, mainFrm.test_tbl.year_id, mainFrm.test_tbl.year_no, mainFrm.test_tbl.test_type, num);
+							labMsg_Tbl.cancel_LabMsg_Tbl_bind(mainFrm.unit_tbl.unit_id, mainFrm.test_tbl.year_id, mainFrm.test_tbl.year_no, mainFrm.test_tbl.test_type, linkno);
 							if (!this.course_tbl.check_ksdata())
 							{
 								MessageBox.Show("无法读取考试参数。");
@@ -364,7 +355,6 @@ namespace 新版校级报名管理系统.KSAssign
 			}
 		}
 
-		// Token: 0x06000B34 RID: 2868 RVA: 0x0004AB38 File Offset: 0x00048D38
 		private void labview_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
 		{
 			using (SolidBrush solidBrush = new SolidBrush(Color.Black))
@@ -373,7 +363,6 @@ namespace 新版校级报名管理系统.KSAssign
 			}
 		}
 
-		// Token: 0x06000B35 RID: 2869 RVA: 0x0004AB9C File Offset: 0x00048D9C
 		private void bindview_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
 		{
 			using (SolidBrush solidBrush = new SolidBrush(Color.Black))
@@ -382,31 +371,23 @@ namespace 新版校级报名管理系统.KSAssign
 			}
 		}
 
-		// Token: 0x06000B36 RID: 2870 RVA: 0x0004ABF8 File Offset: 0x00048DF8
 		private void bindgroup_btn_Click(object sender, EventArgs e)
 		{
 			this.bind_lab();
 		}
 
-		// Token: 0x0400086E RID: 2158
 		public Course_Tbl course_tbl = new Course_Tbl();
 
-		// Token: 0x04000894 RID: 2196
 		private IContainer components;
 
-		// Token: 0x04000895 RID: 2197
 		private DataGridView bindview;
 
-		// Token: 0x04000896 RID: 2198
 		private Label label1;
 
-		// Token: 0x04000897 RID: 2199
 		private Label label2;
 
-		// Token: 0x04000898 RID: 2200
 		private DataGridView labview;
 
-		// Token: 0x04000899 RID: 2201
 		private Button bindgroup_btn;
 
 		private DataGridViewTextBoxColumn 实验室名称;

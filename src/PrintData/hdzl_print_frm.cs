@@ -405,7 +405,7 @@ namespace 新版校级报名管理系统.PrintData
             }
         }
 
-        private void testid_print_frm_Load(object sender, EventArgs e)
+        private void hdzl_print_frm_Load(object sender, EventArgs e)
         {
             init_icon();
             showHelp();
@@ -1700,7 +1700,7 @@ namespace 新版校级报名管理系统.PrintData
             this.Controls.Add(this.groupBox1);
             this.Name = "hdzl_print_frm";
             this.Text = "考生核对资料打印";
-            this.Load += new System.EventHandler(this.testid_print_frm_Load);
+            this.Load += new System.EventHandler(this.hdzl_print_frm_Load);
             this.groupBox1.ResumeLayout(false);
             this.groupBox4.ResumeLayout(false);
             this.groupBox4.PerformLayout();

@@ -516,7 +516,7 @@ namespace 新版校级报名管理系统.PrintData
 			System.Data.DataRow row=printDT.Rows[currentpage];
 			StringFormat stringFormat;
 
-			Pen package1=new Pen(aBrush,0.2F);
+			Pen line_pen=new Pen(aBrush,0.2F);
 			s="第 "+no+" 页";
 
 			RectangleF QXLrect=new RectangleF();
@@ -550,38 +550,38 @@ namespace 新版校级报名管理系统.PrintData
 			myGrap.Graphics.DrawString(s,mFontH,aBrush,mstl.Title3,stringFormat);
 
 			//画边框
-			myGrap.Graphics.DrawRectangle(package1, mstl.Table);
+			myGrap.Graphics.DrawRectangle(line_pen, mstl.Table);
 			//画出表格
 			for(int i=1;i<31;i++)
 			{
 				Point StartPoint=new Point(mstl.Table.X,mstl.Table.Y+8*i);
 				Point EndPoint=new Point(mstl.Table.X+190,mstl.Table.Y+8*i);
-				myGrap.Graphics.DrawLine(package1,StartPoint,EndPoint);
+				myGrap.Graphics.DrawLine(line_pen,StartPoint,EndPoint);
 			}
 
 			Point XuHaoStartPoint=new Point(mstl.Table.X+12,mstl.Table.Y);
 			Point XuHaoEndPoint=new Point(mstl.Table.X+12,mstl.Table.Y+248);
-			myGrap.Graphics.DrawLine(package1,XuHaoStartPoint,XuHaoEndPoint);
+			myGrap.Graphics.DrawLine(line_pen,XuHaoStartPoint,XuHaoEndPoint);
 
 			Point Stud_NameStartPoint=new Point(mstl.Table.X+32,mstl.Table.Y);
 			Point Stud_NameEndPoint=new Point(mstl.Table.X+32,mstl.Table.Y+248);
-			myGrap.Graphics.DrawLine(package1,Stud_NameStartPoint,Stud_NameEndPoint);
+			myGrap.Graphics.DrawLine(line_pen,Stud_NameStartPoint,Stud_NameEndPoint);
 
 			Point XingbieStartPoint=new Point(mstl.Table.X+44,mstl.Table.Y);
 			Point XingbieEndPoint=new Point(mstl.Table.X+44,mstl.Table.Y+248);
-			myGrap.Graphics.DrawLine(package1,XingbieStartPoint,XingbieEndPoint);
+			myGrap.Graphics.DrawLine(line_pen,XingbieStartPoint,XingbieEndPoint);
 
 			Point Cert_IDStartPoint=new Point(mstl.Table.X+82,mstl.Table.Y);
 			Point Cert_IDEndPoint=new Point(mstl.Table.X+82,mstl.Table.Y+248);
-			myGrap.Graphics.DrawLine(package1,Cert_IDStartPoint,Cert_IDEndPoint);	
+			myGrap.Graphics.DrawLine(line_pen,Cert_IDStartPoint,Cert_IDEndPoint);	
 
 			Point Test_IDStartPoint=new Point(mstl.Table.X+120,mstl.Table.Y);
 			Point Test_IDEndPoint=new Point(mstl.Table.X+120,mstl.Table.Y+248);
-			myGrap.Graphics.DrawLine(package1,Test_IDStartPoint,Test_IDEndPoint);
+			myGrap.Graphics.DrawLine(line_pen,Test_IDStartPoint,Test_IDEndPoint);
 
 			Point CourseStartPoint=new Point(mstl.Table.X+150,mstl.Table.Y);
 			Point CourseEndPoint=new Point(mstl.Table.X+150,mstl.Table.Y+248);
-			myGrap.Graphics.DrawLine(package1,CourseStartPoint,CourseEndPoint);	
+			myGrap.Graphics.DrawLine(line_pen,CourseStartPoint,CourseEndPoint);	
 
 			stringFormat.Alignment=StringAlignment.Center;
 			stringFormat.LineAlignment=StringAlignment.Center;			
@@ -738,15 +738,15 @@ namespace 新版校级报名管理系统.PrintData
 			s=row["准考证号"].ToString();
 			myGrap.Graphics.DrawString(s,mFontD,aBrush,mstl.Test_ID,stringFormat);
 
-			var test_path=Path.Combine(Application.StartupPath,"StudPhoto");
-			test_path=Path.Combine(test_path,mainFrm.unit_tbl.unit_id);
+			string photo_path=Path.Combine(Application.StartupPath,"StudPhoto");
+			photo_path=Path.Combine(photo_path,mainFrm.unit_tbl.unit_id);
 			string photo_file_name=Convert_Cls.get_fieldvalue_str(row["相片"]);
 			try
 			{
-				test_path=Path.Combine(test_path,photo_file_name);
-				if(File.Exists(test_path))
+				photo_path=Path.Combine(photo_path,photo_file_name);
+				if(File.Exists(photo_path))
 				{
-					Image img=System.Drawing.Image.FromFile(test_path,true);
+					Image img=System.Drawing.Image.FromFile(photo_path,true);
 					mstl.Photo_File.X+=4f;
 					myGrap.Graphics.DrawImage(img,mstl.Photo_File);
 					img.Dispose();

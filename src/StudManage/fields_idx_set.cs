@@ -338,8 +338,8 @@ namespace 新版校级报名管理系统.StudManage
             {
                 string fName = Convert_Cls.get_fieldvalue_str(dr.Tag);
                 int fIdx = Convert_Cls.get_fieldvalue_int_0(dr.Cells["顺序号"].FormattedValue);
-                bool fEnug = Convert_Cls.get_fieldvalue_bool(dr.Cells["启用排序"].FormattedValue);
-                if (fEnug)
+                bool fEnable = Convert_Cls.get_fieldvalue_bool(dr.Cells["启用排序"].FormattedValue);
+                if (fEnable)
                 {
                     if (fIdx < 1) fIdx = 1;
                     insert_stud_fieldidx_tbl(fIdx, fName);

@@ -222,7 +222,7 @@ namespace 新版校级报名管理系统.StudManage
                             //统计初始化
                             xm_tj_struct xm_tj = new xm_tj_struct();
                             course_tj_struct course_tj = new course_tj_struct();
-                            //统计xm_boo获取
+                            //统计项目获取
                             this.xmview_get_gj(excel_db.dbconn, course_tbl, stud_tbl, ref xm_tj, ref course_tj);                           
                             //树状科目获取
                             this.courseview_get_gj(excel_db.dbconn, course_tbl, stud_tbl, ref xm_tj, ref course_tj);                          
@@ -1060,7 +1060,7 @@ namespace 新版校级报名管理系统.StudManage
                     //统计初始化
                     xm_tj_struct xm_tj = new xm_tj_struct();
                     course_tj_struct course_tj = new course_tj_struct();                    
-                    //统计xm_boo获取
+                    //统计项目获取
                     this.xmview_get_gj(excel_db.dbconn, course_tbl, stud_tbl, ref xm_tj, ref course_tj);                   
                     //树状科目获取
                     this.courseview_get_gj(excel_db.dbconn, course_tbl, stud_tbl, ref xm_tj, ref course_tj);                   

@@ -371,7 +371,7 @@ namespace 新版校级报名管理系统.Tbl
                 return dt;
             }
         }
-        //获取某场次拍某场次861的考生信息，包括待定生
+        //获取某场次的考生信息，包括待定生
         public DataTable get_Student_Mess_Tbl_dt_by_testno(string unit_id, string year_id, string year_no, string test_type, string search_str, int FS)
         {
             tb_class cls = new tb_class();
@@ -628,7 +628,7 @@ namespace 新版校级报名管理系统.Tbl
                 return dt;
             }
         }
-        //获取某场次861教室里考生，cert_id,course
+        //获取某场次某教室里考生，cert_id,course
         public DataTable get_Student_Mess_Tbl_dt_by_testno_labname(string unit_id, string year_id, string year_no, string test_type, string test_no, string lab_name)
         {
             tb_class cls = new tb_class();

@@ -497,9 +497,9 @@ namespace 新版校级报名管理系统.Updata
                     string test_no = Convert_Cls.get_fieldvalue_str(sdtt.Rows[i]["Test_No"]);
                     string sql_where = "Test_No='" + test_no + "' and " + "Course_ID=" + Convert_Cls.get_fieldvalue_int(sdtt.Rows[i]["Course_ID"]);
                     double t = Convert_Cls.get_fieldvalue_float(sdtt.Rows[i]["考生人数"]) * 0.2;
-                    int cut_out = (int)Math.Ceiling(t);
+                    int reserve_shu = (int)Math.Ceiling(t);
                     System.Data.DataRow dr = updata.get_same_row(con, sql_where);
-                    for (int j = base_num; j < (base_num + cut_out); j++)
+                    for (int j = base_num; j < (base_num + reserve_shu); j++)
                     {
                         updata.insert_Reserve(con, dr, j, test_no);
                     }
@@ -511,7 +511,7 @@ namespace 新版校级报名管理系统.Updata
                     {
                         if (Convert_Cls.get_fieldvalue_str(sdtt.Rows[i + 1]["Test_No"]).Equals(test_no))
                         {
-                            base_num = base_num + cut_out;
+                            base_num = base_num + reserve_shu;
                         }
                         else
                         {
@@ -915,7 +915,7 @@ namespace 新版校级报名管理系统.Updata
             int labRenshu = 0;
             for (int i = 0; i < ds.Tables["lab"].Rows.Count; i++)
             {
-                int xuanxiu = 0;
+                int lab_renshu = 0;
                 DataRow dr = ds.Tables["lab"].Rows[i];
                 labRenshu += System.Convert.ToInt16(dr["labRenshu"]);
                 sql = "select count(*) as renshu from Student_Mess where Test_No=? and Lab_Name=? and " + getcoursewhere();
@@ -929,11 +929,11 @@ namespace 新版校级报名管理系统.Updata
                 OleDbDataReader dataReader = com.ExecuteReader();
                 if (dataReader.Read())
                 {
-                    xuanxiu = System.Convert.ToInt16(dataReader["renshu"]);
+                    lab_renshu = System.Convert.ToInt16(dataReader["renshu"]);
                 }
                 dataReader.Close();
                 com.Dispose();
-                if (xuanxiu != System.Convert.ToInt16(dr["labRenshu"]))
+                if (lab_renshu != System.Convert.ToInt16(dr["labRenshu"]))
                 {
                     ErrorCount = ErrorCount + 1;
                     return false;
@@ -1077,7 +1077,7 @@ namespace 新版校级报名管理系统.Updata
                 {
                     return;
                 }
-                int taction = 0;
+                int all_shu = 0;
                 foreach (System.Data.DataRow dr in up_dt.Rows)
                 {
                     int int_num = upview.Rows.Add();
@@ -1089,9 +1089,9 @@ namespace 新版校级报名管理系统.Updata
                     int num_stud = Convert_Cls.get_fieldvalue_int_0(dr["考试人数"]);
                     upview.Rows[int_num].Cells["考生人数"].Value = num_stud;
                     upview.Rows[int_num].Cells["后备考生人数"].Value = Convert_Cls.get_fieldvalue_int(dr["后备考生人数"]);
-                    taction += num_stud;
+                    all_shu += num_stud;
                 }
-                uptjlab.Text = "上报的考生数据库统计表(共有 " + taction + " 位考生)";
+                uptjlab.Text = "上报的考生数据库统计表(共有 " + all_shu + " 位考生)";
                 if (mainFrm.IFtgx == true || mainFrm.test_tbl.test_type.Contains("口语"))
                 {
                     upview.Columns["后备考生人数"].Visible = true;
@@ -1267,30 +1267,30 @@ namespace 新版校级报名管理系统.Updata
             {
                 return;
             }
-            string DB_PH_dir = folderdlg.SelectedPath;
-            if (!System.IO.Directory.Exists(DB_PH_dir))
+            string save_dir = folderdlg.SelectedPath;
+            if (!System.IO.Directory.Exists(save_dir))
             {
                 return;
             }
             string filename = mainFrm.test_tbl.year_id + mainFrm.test_tbl.year_no + "次" + mainFrm.test_tbl.test_type + "考试安排表.xls";
-            string PH_DIRNAME = System.IO.Path.Combine(DB_PH_dir, filename);            
+            string xls_file = System.IO.Path.Combine(save_dir, filename);            
             string strFile = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "DB/考试安排表.xls");
             if (!System.IO.File.Exists(strFile))
             {
                 return;
             }
-            System.IO.File.Copy(strFile, PH_DIRNAME, true);
+            System.IO.File.Copy(strFile, xls_file, true);
             Application.DoEvents();
             System.Data.DataTable dt=get_student_mess();
             DBConnection excelconn = new DBConnection();
-            excelconn.OpenExcel(PH_DIRNAME, true);
+            excelconn.OpenExcel(xls_file, true);
             try
             {
                 foreach(DataRow dr in dt.Rows)
                 {
                     insert_into_excel(excelconn.dbconn, dr);
                 }
-                System.Windows.Forms.MessageBox.Show("已生成excel文件，路径为：" + DB_PH_dir);
+                System.Windows.Forms.MessageBox.Show("已生成excel文件，路径为：" + save_dir);
             }
             catch(System.Exception ex)
             {

@@ -147,7 +147,7 @@ namespace 新版校级报名管理系统.scoreManage
 
                     foreach (DataRow dr in dt.Rows)
                     {
-                        string kusnm_type= tb_name.Substring(0, 3);
+                        string pc_short= tb_name.Substring(0, 3);
                         DateTime Apply_cert_time = Convert_Cls.get_fieldvalue_dtime(dr["Apply_cert_time"]);
                         int num = Convert_Cls.get_fieldvalue_int(dr["num"]);
                         if (!Apply_cert_time.Equals(Convert_Cls.get_fieldvalue_dtime("2001-1-1")))
@@ -156,8 +156,8 @@ namespace 新版校级报名管理系统.scoreManage
                             DataRow record_row = record.get_KS_PC(Apply_cert_time);
                             if (record_row == null)
                             {
-                                DateTime Apply_cert_time_end = Convert_Cls.get_fieldvalue_dtime("2001-1-1");
-                                record.insert_BZrecord(num, Apply_cert_time, Apply_cert_time_end, kusnm_type);
+                                DateTime fz_time = Convert_Cls.get_fieldvalue_dtime("2001-1-1");
+                                record.insert_BZrecord(num, Apply_cert_time, fz_time, pc_short);
                             }
                             else
                             {
@@ -165,11 +165,11 @@ namespace 新版校级报名管理系统.scoreManage
                                 int apply_amount = Convert_Cls.get_fieldvalue_int(record_row["apply_amount"]);
                                 apply_amount += num;
 
-                                string ks_xh = Convert_Cls.get_fieldvalue_str(record_row["KS_PC"]);
-                                if (ks_xh.Length > 2 && !ks_xh.Contains(kusnm_type))
-                                    kusnm_type = kusnm_type + "◎" + ks_xh;
+                                string KS_PC_new = Convert_Cls.get_fieldvalue_str(record_row["KS_PC"]);
+                                if (KS_PC_new.Length > 2 && !KS_PC_new.Contains(pc_short))
+                                    pc_short = pc_short + "◎" + KS_PC_new;
 
-                                record.update_record(apply_amount, Apply_cert_time, kusnm_type);
+                                record.update_record(apply_amount, Apply_cert_time, pc_short);
                             }
                         }
                     }

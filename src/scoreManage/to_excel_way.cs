@@ -657,26 +657,26 @@ namespace 新版校级报名管理系统.scoreManage
                 sql += "(@KS_year,@KS_xh,@Unit_ID,@KS_type,@stud_id,@stud_name_new,@total,@test_id,@course,@cert_type_new,@cert_id_new,@KS_XY,@KS_ZY_new,@KS_NJ,@KS_class,photofile,CERT_NO)";
 
 
-                OleDbCommand folder_comm = new OleDbCommand(sql, con);
+                OleDbCommand cmd = new OleDbCommand(sql, con);
                 //init excel 
-                folder_comm.Parameters.Add("@KS_year", OleDbType.WChar);
-                folder_comm.Parameters.Add("@KS_xh", OleDbType.WChar);
-                folder_comm.Parameters["@KS_year"].Value = Convert_Cls.get_fieldvalue_str(stud["KS_year"]);
-                folder_comm.Parameters["@KS_xh"].Value = Convert_Cls.get_fieldvalue_str(stud["KS_xh"]);
+                cmd.Parameters.Add("@KS_year", OleDbType.WChar);
+                cmd.Parameters.Add("@KS_xh", OleDbType.WChar);
+                cmd.Parameters["@KS_year"].Value = Convert_Cls.get_fieldvalue_str(stud["KS_year"]);
+                cmd.Parameters["@KS_xh"].Value = Convert_Cls.get_fieldvalue_str(stud["KS_xh"]);
 
 
-                folder_comm.Parameters.Add("@Unit_ID", OleDbType.WChar);
-                folder_comm.Parameters.Add("@KS_type", OleDbType.WChar);
-                folder_comm.Parameters.Add("@stud_id", OleDbType.WChar);
-                folder_comm.Parameters.Add("@stud_name_new", OleDbType.WChar);
-                folder_comm.Parameters.Add("@total", OleDbType.WChar);
-                folder_comm.Parameters.Add("@test_id", OleDbType.WChar);
-                folder_comm.Parameters.Add("@course", OleDbType.WChar);
+                cmd.Parameters.Add("@Unit_ID", OleDbType.WChar);
+                cmd.Parameters.Add("@KS_type", OleDbType.WChar);
+                cmd.Parameters.Add("@stud_id", OleDbType.WChar);
+                cmd.Parameters.Add("@stud_name_new", OleDbType.WChar);
+                cmd.Parameters.Add("@total", OleDbType.WChar);
+                cmd.Parameters.Add("@test_id", OleDbType.WChar);
+                cmd.Parameters.Add("@course", OleDbType.WChar);
 
-                folder_comm.Parameters["@Unit_ID"].Value = Convert_Cls.get_fieldvalue_str(stud["Unit_ID"]);
-                folder_comm.Parameters["@KS_type"].Value = Convert_Cls.get_fieldvalue_str(stud["KS_type"]);
-                folder_comm.Parameters["@stud_id"].Value = Convert_Cls.get_fieldvalue_str(stud["stud_id"]);
-                folder_comm.Parameters["@stud_name_new"].Value = Convert_Cls.get_fieldvalue_str(stud["stud_name_new"]);
+                cmd.Parameters["@Unit_ID"].Value = Convert_Cls.get_fieldvalue_str(stud["Unit_ID"]);
+                cmd.Parameters["@KS_type"].Value = Convert_Cls.get_fieldvalue_str(stud["KS_type"]);
+                cmd.Parameters["@stud_id"].Value = Convert_Cls.get_fieldvalue_str(stud["stud_id"]);
+                cmd.Parameters["@stud_name_new"].Value = Convert_Cls.get_fieldvalue_str(stud["stud_name_new"]);
                 string total = Convert_Cls.get_fieldvalue_str(stud["total"]);
                 if (total.Equals("-1"))
                 {
@@ -686,32 +686,32 @@ namespace 新版校级报名管理系统.scoreManage
                 {
                     total = "作弊";
                 }
-                folder_comm.Parameters["@total"].Value = total;
-                folder_comm.Parameters["@test_id"].Value = Convert_Cls.get_fieldvalue_str(stud["test_id"]);
-                folder_comm.Parameters["@course"].Value = Convert_Cls.get_fieldvalue_str(stud["course"]);
+                cmd.Parameters["@total"].Value = total;
+                cmd.Parameters["@test_id"].Value = Convert_Cls.get_fieldvalue_str(stud["test_id"]);
+                cmd.Parameters["@course"].Value = Convert_Cls.get_fieldvalue_str(stud["course"]);
 
-                folder_comm.Parameters.Add("@cert_type_new", OleDbType.WChar);
-                folder_comm.Parameters.Add("@cert_id_new", OleDbType.WChar);
-                folder_comm.Parameters.Add("@KS_XY", OleDbType.WChar);
-                folder_comm.Parameters.Add("@KS_ZY_new", OleDbType.WChar);
-                folder_comm.Parameters.Add("@KS_NJ", OleDbType.WChar);
-                folder_comm.Parameters.Add("@KS_class", OleDbType.WChar);
-                folder_comm.Parameters.Add("@photofile", OleDbType.WChar);
-                folder_comm.Parameters.Add("@CERT_NO", OleDbType.WChar);
+                cmd.Parameters.Add("@cert_type_new", OleDbType.WChar);
+                cmd.Parameters.Add("@cert_id_new", OleDbType.WChar);
+                cmd.Parameters.Add("@KS_XY", OleDbType.WChar);
+                cmd.Parameters.Add("@KS_ZY_new", OleDbType.WChar);
+                cmd.Parameters.Add("@KS_NJ", OleDbType.WChar);
+                cmd.Parameters.Add("@KS_class", OleDbType.WChar);
+                cmd.Parameters.Add("@photofile", OleDbType.WChar);
+                cmd.Parameters.Add("@CERT_NO", OleDbType.WChar);
 
-                folder_comm.Parameters["@cert_type_new"].Value = Convert_Cls.get_fieldvalue_str(stud["cert_type_new"]);
-                folder_comm.Parameters["@cert_id_new"].Value = Convert_Cls.get_fieldvalue_str(stud["cert_id_new"]);
-                folder_comm.Parameters["@KS_XY"].Value = Convert_Cls.get_fieldvalue_str(stud["KS_XY"]);
-                folder_comm.Parameters["@KS_ZY_new"].Value = Convert_Cls.get_fieldvalue_str(stud["KS_ZY_new"]);
-                folder_comm.Parameters["@KS_NJ"].Value = Convert_Cls.get_fieldvalue_str(stud["KS_NJ"]);
-                folder_comm.Parameters["@KS_class"].Value = Convert_Cls.get_fieldvalue_str(stud["KS_class"]);
-                folder_comm.Parameters["@photofile"].Value = Convert_Cls.get_fieldvalue_str(stud["photofile"]);
-                folder_comm.Parameters["@CERT_NO"].Value = Convert_Cls.get_fieldvalue_str(stud["CERT_NO"]);
+                cmd.Parameters["@cert_type_new"].Value = Convert_Cls.get_fieldvalue_str(stud["cert_type_new"]);
+                cmd.Parameters["@cert_id_new"].Value = Convert_Cls.get_fieldvalue_str(stud["cert_id_new"]);
+                cmd.Parameters["@KS_XY"].Value = Convert_Cls.get_fieldvalue_str(stud["KS_XY"]);
+                cmd.Parameters["@KS_ZY_new"].Value = Convert_Cls.get_fieldvalue_str(stud["KS_ZY_new"]);
+                cmd.Parameters["@KS_NJ"].Value = Convert_Cls.get_fieldvalue_str(stud["KS_NJ"]);
+                cmd.Parameters["@KS_class"].Value = Convert_Cls.get_fieldvalue_str(stud["KS_class"]);
+                cmd.Parameters["@photofile"].Value = Convert_Cls.get_fieldvalue_str(stud["photofile"]);
+                cmd.Parameters["@CERT_NO"].Value = Convert_Cls.get_fieldvalue_str(stud["CERT_NO"]);
 
-                int folder_result = folder_comm.ExecuteNonQuery();
+                int rows = cmd.ExecuteNonQuery();
 
-                folder_comm.Dispose();
-                return folder_result;
+                cmd.Dispose();
+                return rows;
             }
             catch (Exception err)
             {
@@ -733,46 +733,46 @@ namespace 新版校级报名管理系统.scoreManage
                 sql += "(@pc,@KS_XY,@stud_id,@stud_name,@KS_class,@test_id,@course,@total,@IF_cert,@cert_type,@cert_id,@KS_ZY,@photofile)";
 
 
-                OleDbCommand folder_comm = new OleDbCommand(sql, con);
+                OleDbCommand cmd = new OleDbCommand(sql, con);
                 //init excel 
-                folder_comm.Parameters.Add("@pc", OleDbType.WChar);
-                folder_comm.Parameters.Add("@KS_XY", OleDbType.WChar);
-                folder_comm.Parameters.Add("@stud_id", OleDbType.WChar);
-                folder_comm.Parameters.Add("@stud_name", OleDbType.WChar);
-                folder_comm.Parameters.Add("@KS_class", OleDbType.WChar);
-                folder_comm.Parameters.Add("@test_id", OleDbType.WChar);
-                folder_comm.Parameters.Add("@course", OleDbType.WChar);
-                folder_comm.Parameters.Add("@total", OleDbType.WChar);
-                folder_comm.Parameters.Add("@IF_cert", OleDbType.WChar);
-                folder_comm.Parameters.Add("@cert_type", OleDbType.WChar);
-                folder_comm.Parameters.Add("@cert_id", OleDbType.WChar);
-                folder_comm.Parameters.Add("@KS_ZY", OleDbType.WChar);
-                folder_comm.Parameters.Add("@photofile", OleDbType.WChar);
+                cmd.Parameters.Add("@pc", OleDbType.WChar);
+                cmd.Parameters.Add("@KS_XY", OleDbType.WChar);
+                cmd.Parameters.Add("@stud_id", OleDbType.WChar);
+                cmd.Parameters.Add("@stud_name", OleDbType.WChar);
+                cmd.Parameters.Add("@KS_class", OleDbType.WChar);
+                cmd.Parameters.Add("@test_id", OleDbType.WChar);
+                cmd.Parameters.Add("@course", OleDbType.WChar);
+                cmd.Parameters.Add("@total", OleDbType.WChar);
+                cmd.Parameters.Add("@IF_cert", OleDbType.WChar);
+                cmd.Parameters.Add("@cert_type", OleDbType.WChar);
+                cmd.Parameters.Add("@cert_id", OleDbType.WChar);
+                cmd.Parameters.Add("@KS_ZY", OleDbType.WChar);
+                cmd.Parameters.Add("@photofile", OleDbType.WChar);
 
-                folder_comm.Parameters["@pc"].Value = Convert_Cls.get_fieldvalue_str(stud["KS_year"]) + Convert_Cls.get_fieldvalue_str(stud["KS_xh"]);
-                folder_comm.Parameters["@KS_XY"].Value = Convert_Cls.get_fieldvalue_str(stud["KS_XY"]);
-                folder_comm.Parameters["@stud_id"].Value = Convert_Cls.get_fieldvalue_str(stud["stud_id"]);
-                folder_comm.Parameters["@stud_name"].Value = Convert_Cls.get_fieldvalue_str(stud["stud_name_new"]);
-                folder_comm.Parameters["@KS_class"].Value = Convert_Cls.get_fieldvalue_str(stud["KS_class"]);
-                folder_comm.Parameters["@test_id"].Value = Convert_Cls.get_fieldvalue_str(stud["test_id"]);
-                folder_comm.Parameters["@course"].Value = Convert_Cls.get_fieldvalue_str(stud["course"]);
-                folder_comm.Parameters["@total"].Value = Convert_Cls.get_fieldvalue_str(stud["total"]);
+                cmd.Parameters["@pc"].Value = Convert_Cls.get_fieldvalue_str(stud["KS_year"]) + Convert_Cls.get_fieldvalue_str(stud["KS_xh"]);
+                cmd.Parameters["@KS_XY"].Value = Convert_Cls.get_fieldvalue_str(stud["KS_XY"]);
+                cmd.Parameters["@stud_id"].Value = Convert_Cls.get_fieldvalue_str(stud["stud_id"]);
+                cmd.Parameters["@stud_name"].Value = Convert_Cls.get_fieldvalue_str(stud["stud_name_new"]);
+                cmd.Parameters["@KS_class"].Value = Convert_Cls.get_fieldvalue_str(stud["KS_class"]);
+                cmd.Parameters["@test_id"].Value = Convert_Cls.get_fieldvalue_str(stud["test_id"]);
+                cmd.Parameters["@course"].Value = Convert_Cls.get_fieldvalue_str(stud["course"]);
+                cmd.Parameters["@total"].Value = Convert_Cls.get_fieldvalue_str(stud["total"]);
                 string IF_cert = "否";
                 if (Convert_Cls.get_fieldvalue_bool(stud["IF_cert"]))
                 {
                     IF_cert = "是";
                 }
-                folder_comm.Parameters["@IF_cert"].Value = IF_cert;
-                folder_comm.Parameters["@cert_type"].Value = Convert_Cls.get_fieldvalue_str(stud["cert_type_new"]);
-                folder_comm.Parameters["@cert_id"].Value = Convert_Cls.get_fieldvalue_str(stud["cert_id_new"]);
-                folder_comm.Parameters["@KS_ZY"].Value = Convert_Cls.get_fieldvalue_str(stud["KS_ZY_new"]);
-                folder_comm.Parameters["@photofile"].Value = Convert_Cls.get_fieldvalue_str(stud["photofile_new"]);
+                cmd.Parameters["@IF_cert"].Value = IF_cert;
+                cmd.Parameters["@cert_type"].Value = Convert_Cls.get_fieldvalue_str(stud["cert_type_new"]);
+                cmd.Parameters["@cert_id"].Value = Convert_Cls.get_fieldvalue_str(stud["cert_id_new"]);
+                cmd.Parameters["@KS_ZY"].Value = Convert_Cls.get_fieldvalue_str(stud["KS_ZY_new"]);
+                cmd.Parameters["@photofile"].Value = Convert_Cls.get_fieldvalue_str(stud["photofile_new"]);
 
 
-                int folder_result = folder_comm.ExecuteNonQuery();
+                int rows = cmd.ExecuteNonQuery();
 
-                folder_comm.Dispose();
-                return folder_result;
+                cmd.Dispose();
+                return rows;
             }
             catch (Exception err)
             {
