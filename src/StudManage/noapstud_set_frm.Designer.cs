@@ -1,668 +1,504 @@
 using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
+
+
 namespace 新版校级报名管理系统.StudManage
 {
-    public partial class noapstud_set_frm:Interface.normal_frm
+    public partial class noapstud_set_frm : 新版校级报名管理系统.Interface.normal_frm
     {
-        #region
+        private System.ComponentModel.IContainer components = null;
 
-        public noapstud_set_frm()
+        protected override void Dispose(bool disposing)
         {
-           
-            InitializeComponent();
-        }
-       
-
-        public void getXY()
-        {
-            string sql = "";
-            sql = "select Acad_Name from Student_Mess where year_id=? and year_no=? and test_type=? " +
-                "and unit_id=? group by Acad_Name order by Acad_Name";
-            System.Data.OleDb.OleDbCommand cmd = new System.Data.OleDb.OleDbCommand(sql,
-                       mainFrm.DB.dbconn);
-            cmd.Parameters.Add("@year_id", System.Data.OleDb.OleDbType.WChar, 2);
-            cmd.Parameters.Add("@year_no", System.Data.OleDb.OleDbType.WChar, 1);
-            cmd.Parameters.Add("@test_type", System.Data.OleDb.OleDbType.WChar, 30);
-            cmd.Parameters.Add("@unit_id", System.Data.OleDb.OleDbType.WChar, 255);
-            cmd.Parameters["@year_id"].Value = mainFrm.test_tbl.year_id;
-            cmd.Parameters["@year_no"].Value = mainFrm.test_tbl.year_no;
-            cmd.Parameters["@test_type"].Value = mainFrm.test_tbl.test_type;
-            cmd.Parameters["@unit_id"].Value = mainFrm.unit_tbl.unit_id;
-            System.Data.OleDb.OleDbDataAdapter oAdapter = new System.Data.OleDb.OleDbDataAdapter();
-            System.Data.DataTable oTable = new System.Data.DataTable();
-            oAdapter.SelectCommand = cmd;
-            oAdapter.Fill(oTable);
-            XYCombo.Items.Clear();
-            int n = 0;
-            string rowv;
-            foreach (System.Data.DataRow orow in oTable.Rows)
+            if (disposing && (components != null))
             {
-                n = n + 1;
-                rowv = Convert_Cls.get_fieldvalue_str(orow["Acad_Name"]);
-                if (rowv.Length<1)
-                {
-                    rowv = "NULL";
-                }
-                if (n == 1)
-                {
-                    XYCombo.Text = rowv;
-                }
-                XYCombo.Items.Add(rowv);
+                components.Dispose();
             }
-
-
+            base.Dispose(disposing);
         }
 
-        public void getZY()
+        #region Windows 窗体设计器生成的代码
+
+        private void InitializeComponent()
         {
-            string sql = "";
-            System.Data.OleDb.OleDbCommand cmd;
-            string where = "";
-            if (XYCheckBox.Checked == true)
-            {
-                where = " and Acad_Name='" + XYCombo.Text.Replace("'", "''") + "'";
-            }
-            if (XBCheckBox.Checked == true)
-            {
-                where = where + " and Depa_Name='" + XBCombo.Text.Replace("'", "''") + "'";
-            }
-            sql = "select Spec_Name from Student_Mess where year_id=? and year_no=? and test_type=? " + where +
-                " group by Spec_Name order by Spec_Name";
-            cmd = new System.Data.OleDb.OleDbCommand(sql,
-                       mainFrm.DB.dbconn);
-            cmd.Parameters.Add("@year_id", System.Data.OleDb.OleDbType.WChar, 2);
-            cmd.Parameters.Add("@year_no", System.Data.OleDb.OleDbType.WChar, 1);
-            cmd.Parameters.Add("@test_type", System.Data.OleDb.OleDbType.WChar, 30);
-            cmd.Parameters["@year_id"].Value = mainFrm.test_tbl.year_id;
-            cmd.Parameters["@year_no"].Value = mainFrm.test_tbl.year_no;
-            cmd.Parameters["@test_type"].Value = mainFrm.test_tbl.test_type;
-            System.Data.OleDb.OleDbDataAdapter oAdapter = new System.Data.OleDb.OleDbDataAdapter();
-            System.Data.DataTable oTable = new System.Data.DataTable();
-            oAdapter.SelectCommand = cmd;
-            oAdapter.Fill(oTable);
-            ZYCombo.Items.Clear();
-            int n = 0;
-            string rowv;
-            foreach (System.Data.DataRow orow in oTable.Rows)
-            {
-                n = n + 1;
-                rowv = Convert_Cls.get_fieldvalue_str(orow["Spec_Name"]);
-                if (rowv.Length<1)
-                {
-                    rowv = "NULL";
-                }
-                if (n == 1)
-                {
-                    ZYCombo.Text = rowv;
-                }
-                ZYCombo.Items.Add(rowv);
-            }
-
+            this.components = new System.ComponentModel.Container();
+            this.BJCombo = new System.Windows.Forms.ComboBox();
+            this.BJCheckBox = new System.Windows.Forms.CheckBox();
+            this.NJCombo = new System.Windows.Forms.ComboBox();
+            this.NJCheckBox = new System.Windows.Forms.CheckBox();
+            this.ZYCombo = new System.Windows.Forms.ComboBox();
+            this.ZYCheckBox = new System.Windows.Forms.CheckBox();
+            this.XBCombo = new System.Windows.Forms.ComboBox();
+            this.XBCheckBox = new System.Windows.Forms.CheckBox();
+            this.XYCombo = new System.Windows.Forms.ComboBox();
+            this.XYCheckBox = new System.Windows.Forms.CheckBox();
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.label1 = new System.Windows.Forms.Label();
+            this.fwdlist = new System.Windows.Forms.ComboBox();
+            this.FS3Btn = new System.Windows.Forms.Button();
+            this.studview = new System.Windows.Forms.DataGridView();
+            this.系别 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.专业 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.年级 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.班别 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.学号 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.姓名 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.身份证号 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.科目 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.可安排 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.已安排考场 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.选择 = new System.Windows.Forms.DataGridViewCheckBoxColumn();
+            this.select_menu = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.选择选中考生ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.取消选择选中考生ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStrip1 = new System.Windows.Forms.ToolStrip();
+            this.selall_tbtn = new System.Windows.Forms.ToolStripLabel();
+            this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+            this.cancelsel_tbtn = new System.Windows.Forms.ToolStripLabel();
+            this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
+            this.setnoap_tbtn = new System.Windows.Forms.ToolStripLabel();
+            this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
+            this.setap_tbtn = new System.Windows.Forms.ToolStripLabel();
+            this.toolStripLabel5 = new System.Windows.Forms.ToolStripSeparator();
+            this.setallnoap_tbtn = new System.Windows.Forms.ToolStripLabel();
+            this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
+            this.allsetap_tbtn = new System.Windows.Forms.ToolStripLabel();
+            this.panel1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.studview)).BeginInit();
+            this.select_menu.SuspendLayout();
+            this.toolStrip1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // BJCombo
+            // 
+            this.BJCombo.FormattingEnabled = true;
+            this.BJCombo.Location = new System.Drawing.Point(742, 10);
+            this.BJCombo.Name = "BJCombo";
+            this.BJCombo.Size = new System.Drawing.Size(80, 20);
+            this.BJCombo.TabIndex = 3;
+            // 
+            // BJCheckBox
+            // 
+            this.BJCheckBox.AutoSize = true;
+            this.BJCheckBox.Location = new System.Drawing.Point(699, 13);
+            this.BJCheckBox.Name = "BJCheckBox";
+            this.BJCheckBox.Size = new System.Drawing.Size(48, 16);
+            this.BJCheckBox.TabIndex = 2;
+            this.BJCheckBox.Text = "班级";
+            this.BJCheckBox.UseVisualStyleBackColor = true;
+            this.BJCheckBox.CheckedChanged += new System.EventHandler(this.BJCheckBox_CheckedChanged);
+            // 
+            // NJCombo
+            // 
+            this.NJCombo.FormattingEnabled = true;
+            this.NJCombo.Location = new System.Drawing.Point(624, 10);
+            this.NJCombo.Name = "NJCombo";
+            this.NJCombo.Size = new System.Drawing.Size(69, 20);
+            this.NJCombo.TabIndex = 3;
+            // 
+            // NJCheckBox
+            // 
+            this.NJCheckBox.AutoSize = true;
+            this.NJCheckBox.Location = new System.Drawing.Point(580, 12);
+            this.NJCheckBox.Name = "NJCheckBox";
+            this.NJCheckBox.Size = new System.Drawing.Size(48, 16);
+            this.NJCheckBox.TabIndex = 2;
+            this.NJCheckBox.Text = "年级";
+            this.NJCheckBox.UseVisualStyleBackColor = true;
+            this.NJCheckBox.CheckedChanged += new System.EventHandler(this.NJCheckBox_CheckedChanged);
+            // 
+            // ZYCombo
+            // 
+            this.ZYCombo.FormattingEnabled = true;
+            this.ZYCombo.Location = new System.Drawing.Point(441, 9);
+            this.ZYCombo.Name = "ZYCombo";
+            this.ZYCombo.Size = new System.Drawing.Size(131, 20);
+            this.ZYCombo.TabIndex = 3;
+            // 
+            // ZYCheckBox
+            // 
+            this.ZYCheckBox.AutoSize = true;
+            this.ZYCheckBox.Location = new System.Drawing.Point(393, 11);
+            this.ZYCheckBox.Name = "ZYCheckBox";
+            this.ZYCheckBox.Size = new System.Drawing.Size(48, 16);
+            this.ZYCheckBox.TabIndex = 2;
+            this.ZYCheckBox.Text = "专业";
+            this.ZYCheckBox.UseVisualStyleBackColor = true;
+            this.ZYCheckBox.CheckedChanged += new System.EventHandler(this.ZYCheckBox_CheckedChanged);
+            // 
+            // XBCombo
+            // 
+            this.XBCombo.FormattingEnabled = true;
+            this.XBCombo.Location = new System.Drawing.Point(245, 9);
+            this.XBCombo.Name = "XBCombo";
+            this.XBCombo.Size = new System.Drawing.Size(142, 20);
+            this.XBCombo.TabIndex = 3;
+            // 
+            // XBCheckBox
+            // 
+            this.XBCheckBox.AutoSize = true;
+            this.XBCheckBox.Location = new System.Drawing.Point(200, 11);
+            this.XBCheckBox.Name = "XBCheckBox";
+            this.XBCheckBox.Size = new System.Drawing.Size(48, 16);
+            this.XBCheckBox.TabIndex = 2;
+            this.XBCheckBox.Text = "系别";
+            this.XBCheckBox.UseVisualStyleBackColor = true;
+            this.XBCheckBox.CheckedChanged += new System.EventHandler(this.XBCheckBox_CheckedChanged);
+            // 
+            // XYCombo
+            // 
+            this.XYCombo.FormattingEnabled = true;
+            this.XYCombo.Location = new System.Drawing.Point(49, 9);
+            this.XYCombo.Name = "XYCombo";
+            this.XYCombo.Size = new System.Drawing.Size(145, 20);
+            this.XYCombo.TabIndex = 3;
+            // 
+            // XYCheckBox
+            // 
+            this.XYCheckBox.AutoSize = true;
+            this.XYCheckBox.Location = new System.Drawing.Point(4, 11);
+            this.XYCheckBox.Name = "XYCheckBox";
+            this.XYCheckBox.Size = new System.Drawing.Size(48, 16);
+            this.XYCheckBox.TabIndex = 2;
+            this.XYCheckBox.Text = "学院";
+            this.XYCheckBox.UseVisualStyleBackColor = true;
+            this.XYCheckBox.CheckedChanged += new System.EventHandler(this.XYCheckBox_CheckedChanged);
+            // 
+            // panel1
+            // 
+            this.panel1.BackColor = System.Drawing.Color.Honeydew;
+            this.panel1.Controls.Add(this.label1);
+            this.panel1.Controls.Add(this.fwdlist);
+            this.panel1.Controls.Add(this.ZYCombo);
+            this.panel1.Controls.Add(this.XYCombo);
+            this.panel1.Controls.Add(this.XBCombo);
+            this.panel1.Controls.Add(this.FS3Btn);
+            this.panel1.Controls.Add(this.XBCheckBox);
+            this.panel1.Controls.Add(this.BJCombo);
+            this.panel1.Controls.Add(this.XYCheckBox);
+            this.panel1.Controls.Add(this.BJCheckBox);
+            this.panel1.Controls.Add(this.NJCombo);
+            this.panel1.Controls.Add(this.NJCheckBox);
+            this.panel1.Controls.Add(this.ZYCheckBox);
+            this.panel1.Location = new System.Drawing.Point(0, 24);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(1054, 40);
+            this.panel1.TabIndex = 4;
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Location = new System.Drawing.Point(828, 14);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(29, 12);
+            this.label1.TabIndex = 6;
+            this.label1.Text = "范围";
+            // 
+            // fwdlist
+            // 
+            this.fwdlist.FormattingEnabled = true;
+            this.fwdlist.Items.AddRange(new object[] {
+            "所有指定考生",
+            "可安排考生",
+            "不安排考生"});
+            this.fwdlist.Location = new System.Drawing.Point(857, 9);
+            this.fwdlist.Name = "fwdlist";
+            this.fwdlist.Size = new System.Drawing.Size(104, 20);
+            this.fwdlist.TabIndex = 5;
+            this.fwdlist.Text = "所有指定考生";
+            // 
+            // FS3Btn
+            // 
+            this.FS3Btn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.FS3Btn.Location = new System.Drawing.Point(967, 8);
+            this.FS3Btn.Name = "FS3Btn";
+            this.FS3Btn.Size = new System.Drawing.Size(73, 22);
+            this.FS3Btn.TabIndex = 4;
+            this.FS3Btn.Text = "选取考生";
+            this.FS3Btn.UseVisualStyleBackColor = true;
+            this.FS3Btn.Click += new System.EventHandler(this.FS3Btn_Click);
+            // 
+            // studview
+            // 
+            this.studview.AllowUserToAddRows = false;
+            this.studview.AllowUserToDeleteRows = false;
+            this.studview.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.系别,
+            this.专业,
+            this.年级,
+            this.班别,
+            this.学号,
+            this.姓名,
+            this.身份证号,
+            this.科目,
+            this.可安排,
+            this.已安排考场,
+            this.选择});
+            this.studview.ContextMenuStrip = this.select_menu;
+            this.studview.Location = new System.Drawing.Point(1, 60);
+            this.studview.Name = "studview";
+            this.studview.RowTemplate.Height = 23;
+            this.studview.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.studview.Size = new System.Drawing.Size(1053, 605);
+            this.studview.TabIndex = 5;
+            this.studview.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.studview_CellValueChanged);
+            this.studview.RowPostPaint += new System.Windows.Forms.DataGridViewRowPostPaintEventHandler(this.studview_RowPostPaint);
+            // 
+            // 系别
+            // 
+            this.系别.HeaderText = "系别";
+            this.系别.Name = "系别";
+            this.系别.ReadOnly = true;
+            this.系别.Width = 120;
+            // 
+            // 专业
+            // 
+            this.专业.HeaderText = "专业";
+            this.专业.Name = "专业";
+            this.专业.ReadOnly = true;
+            this.专业.Width = 120;
+            // 
+            // 年级
+            // 
+            this.年级.HeaderText = "年级";
+            this.年级.Name = "年级";
+            this.年级.ReadOnly = true;
+            this.年级.Width = 50;
+            // 
+            // 班别
+            // 
+            this.班别.HeaderText = "班别";
+            this.班别.Name = "班别";
+            this.班别.ReadOnly = true;
+            this.班别.Width = 80;
+            // 
+            // 学号
+            // 
+            this.学号.HeaderText = "学号";
+            this.学号.Name = "学号";
+            this.学号.ReadOnly = true;
+            this.学号.Width = 80;
+            // 
+            // 姓名
+            // 
+            this.姓名.HeaderText = "姓名";
+            this.姓名.Name = "姓名";
+            this.姓名.ReadOnly = true;
+            this.姓名.Width = 70;
+            // 
+            // 身份证号
+            // 
+            this.身份证号.HeaderText = "身份证号";
+            this.身份证号.Name = "身份证号";
+            this.身份证号.ReadOnly = true;
+            this.身份证号.Width = 120;
+            // 
+            // 科目
+            // 
+            this.科目.HeaderText = "科目";
+            this.科目.Name = "科目";
+            this.科目.ReadOnly = true;
+            this.科目.Width = 120;
+            // 
+            // 可安排
+            // 
+            this.可安排.HeaderText = "可安排";
+            this.可安排.Name = "可安排";
+            this.可安排.ReadOnly = true;
+            this.可安排.Width = 90;
+            // 
+            // 已安排考场
+            // 
+            this.已安排考场.HeaderText = "已安排考场";
+            this.已安排考场.Name = "已安排考场";
+            this.已安排考场.ReadOnly = true;
+            this.已安排考场.Width = 80;
+            // 
+            // 选择
+            // 
+            this.选择.HeaderText = "选择";
+            this.选择.Name = "选择";
+            this.选择.Resizable = System.Windows.Forms.DataGridViewTriState.True;
+            this.选择.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
+            this.选择.Width = 50;
+            // 
+            // select_menu
+            // 
+            this.select_menu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.选择选中考生ToolStripMenuItem,
+            this.取消选择选中考生ToolStripMenuItem});
+            this.select_menu.Name = "select_menu";
+            this.select_menu.Size = new System.Drawing.Size(167, 48);
+            // 
+            // 选择选中考生ToolStripMenuItem
+            // 
+            this.选择选中考生ToolStripMenuItem.Name = "选择选中考生ToolStripMenuItem";
+            this.选择选中考生ToolStripMenuItem.Size = new System.Drawing.Size(166, 22);
+            this.选择选中考生ToolStripMenuItem.Text = "选择选中考生";
+            this.选择选中考生ToolStripMenuItem.Click += new System.EventHandler(this.选择选中考生ToolStripMenuItem_Click);
+            // 
+            // 取消选择选中考生ToolStripMenuItem
+            // 
+            this.取消选择选中考生ToolStripMenuItem.Name = "取消选择选中考生ToolStripMenuItem";
+            this.取消选择选中考生ToolStripMenuItem.Size = new System.Drawing.Size(166, 22);
+            this.取消选择选中考生ToolStripMenuItem.Text = "取消选择选中考生";
+            this.取消选择选中考生ToolStripMenuItem.Click += new System.EventHandler(this.取消选择选中考生ToolStripMenuItem_Click);
+            // 
+            // toolStrip1
+            // 
+            this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.selall_tbtn,
+            this.toolStripSeparator1,
+            this.cancelsel_tbtn,
+            this.toolStripSeparator2,
+            this.setnoap_tbtn,
+            this.toolStripSeparator3,
+            this.setap_tbtn,
+            this.toolStripLabel5,
+            this.setallnoap_tbtn,
+            this.toolStripSeparator4,
+            this.allsetap_tbtn});
+            this.toolStrip1.Location = new System.Drawing.Point(0, 0);
+            this.toolStrip1.Name = "toolStrip1";
+            this.toolStrip1.Size = new System.Drawing.Size(1056, 25);
+            this.toolStrip1.TabIndex = 6;
+            this.toolStrip1.Text = "toolStrip1";
+            // 
+            // selall_tbtn
+            // 
+            this.selall_tbtn.Name = "selall_tbtn";
+            this.selall_tbtn.Size = new System.Drawing.Size(29, 22);
+            this.selall_tbtn.Text = "全选";
+            this.selall_tbtn.Click += new System.EventHandler(this.selall_tbtn_Click);
+            // 
+            // toolStripSeparator1
+            // 
+            this.toolStripSeparator1.Name = "toolStripSeparator1";
+            this.toolStripSeparator1.Size = new System.Drawing.Size(6, 25);
+            // 
+            // cancelsel_tbtn
+            // 
+            this.cancelsel_tbtn.Name = "cancelsel_tbtn";
+            this.cancelsel_tbtn.Size = new System.Drawing.Size(53, 22);
+            this.cancelsel_tbtn.Text = "取消选择";
+            this.cancelsel_tbtn.Click += new System.EventHandler(this.cancelsel_tbtn_Click);
+            // 
+            // toolStripSeparator2
+            // 
+            this.toolStripSeparator2.Name = "toolStripSeparator2";
+            this.toolStripSeparator2.Size = new System.Drawing.Size(6, 25);
+            // 
+            // setnoap_tbtn
+            // 
+            this.setnoap_tbtn.Name = "setnoap_tbtn";
+            this.setnoap_tbtn.Size = new System.Drawing.Size(137, 22);
+            this.setnoap_tbtn.Text = "将选定考生设为暂不安排";
+            this.setnoap_tbtn.Click += new System.EventHandler(this.setnoap_tbtn_Click);
+            // 
+            // toolStripSeparator3
+            // 
+            this.toolStripSeparator3.Name = "toolStripSeparator3";
+            this.toolStripSeparator3.Size = new System.Drawing.Size(6, 25);
+            // 
+            // setap_tbtn
+            // 
+            this.setap_tbtn.Name = "setap_tbtn";
+            this.setap_tbtn.Size = new System.Drawing.Size(125, 22);
+            this.setap_tbtn.Text = "将选定考生设为可安排";
+            this.setap_tbtn.Click += new System.EventHandler(this.setap_tbtn_Click);
+            // 
+            // toolStripLabel5
+            // 
+            this.toolStripLabel5.Name = "toolStripLabel5";
+            this.toolStripLabel5.Size = new System.Drawing.Size(6, 25);
+            // 
+            // setallnoap_tbtn
+            // 
+            this.setallnoap_tbtn.Name = "setallnoap_tbtn";
+            this.setallnoap_tbtn.Size = new System.Drawing.Size(209, 22);
+            this.setallnoap_tbtn.Text = "将所有未安排的考生设为暂不安排考试";
+            this.setallnoap_tbtn.Click += new System.EventHandler(this.setallnoap_tbtn_Click);
+            // 
+            // toolStripSeparator4
+            // 
+            this.toolStripSeparator4.Name = "toolStripSeparator4";
+            this.toolStripSeparator4.Size = new System.Drawing.Size(6, 25);
+            // 
+            // allsetap_tbtn
+            // 
+            this.allsetap_tbtn.Name = "allsetap_tbtn";
+            this.allsetap_tbtn.Size = new System.Drawing.Size(173, 22);
+            this.allsetap_tbtn.Text = "将所有暂不安排考生设为可安排";
+            this.allsetap_tbtn.Click += new System.EventHandler(this.allsetap_tbtn_Click);
+            // 
+            // noapstud_set_frm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(1056, 666);
+            this.Controls.Add(this.toolStrip1);
+            this.Controls.Add(this.studview);
+            this.Controls.Add(this.panel1);
+            this.Name = "noapstud_set_frm";
+            this.Text = "暂不安排学生设置";
+            this.Load += new System.EventHandler(this.noapstud_set_frm_Load);
+            this.panel1.ResumeLayout(false);
+            this.panel1.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.studview)).EndInit();
+            this.select_menu.ResumeLayout(false);
+            this.toolStrip1.ResumeLayout(false);
+            this.toolStrip1.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
 
         }
 
-        public void getNJ()
-        {
-            string sql = "";
-            System.Data.OleDb.OleDbCommand cmd;
-            string where = "";
-            if (XYCheckBox.Checked == true)
-            {
-                where = " and Acad_Name='" + XYCombo.Text.Replace("'", "''") + "'";
-            }
-            if (XBCheckBox.Checked == true)
-            {
-                where = where + " and Depa_Name='" + XBCombo.Text.Replace("'", "''") + "'";
-            }
-            if (ZYCheckBox.Checked == true)
-            {
-                where = where + " and Spec_Name='" + ZYCombo.Text.Replace("'", "''") + "'";
-            }
-
-            sql = "select Grade_Name from Student_Mess where year_id=? and year_no=? and test_type=? " + where +
-                " group by Grade_Name order by Grade_Name";
-            cmd = new System.Data.OleDb.OleDbCommand(sql,
-                       mainFrm.DB.dbconn);
-            cmd.Parameters.Add("@year_id", System.Data.OleDb.OleDbType.WChar, 2);
-            cmd.Parameters.Add("@year_no", System.Data.OleDb.OleDbType.WChar, 1);
-            cmd.Parameters.Add("@test_type", System.Data.OleDb.OleDbType.WChar, 30);
-            cmd.Parameters["@year_id"].Value = mainFrm.test_tbl.year_id;
-            cmd.Parameters["@year_no"].Value = mainFrm.test_tbl.year_no;
-            cmd.Parameters["@test_type"].Value = mainFrm.test_tbl.test_type;
-            System.Data.OleDb.OleDbDataAdapter oAdapter = new System.Data.OleDb.OleDbDataAdapter();
-            System.Data.DataTable oTable = new System.Data.DataTable();
-            oAdapter.SelectCommand = cmd;
-            oAdapter.Fill(oTable);
-            NJCombo.Items.Clear();
-            int n = 0;
-            string rowv;
-            foreach (System.Data.DataRow orow in oTable.Rows)
-            {
-                n = n + 1;
-                rowv = Convert_Cls.get_fieldvalue_str((orow["Grade_Name"]));
-                if (rowv.Length<1)
-                {
-                    rowv = "NULL";
-                }
-                if (n == 1)
-                {
-                    NJCombo.Text =rowv;
-                }
-                NJCombo.Items.Add(rowv);
-            }
-
-
-        }
-
-
-        public void getBJ()
-        {
-            string sql = "";
-            System.Data.OleDb.OleDbCommand cmd;
-            string where = "";
-            if (XYCheckBox.Checked == true)
-            {
-                where = " and Acad_Name='" + XYCombo.Text.Replace("'", "''") + "'";
-            }
-            if (XBCheckBox.Checked == true)
-            {
-                where = where + " and Depa_Name='" + XBCombo.Text.Replace("'", "''") + "'";
-            }
-            if (ZYCheckBox.Checked == true)
-            {
-                where = where + " and Spec_Name='" + ZYCombo.Text.Replace("'", "''") + "'";
-            }
-            if (NJCheckBox.Checked == true)
-            {
-                where = where + " and Grade_Name='" + NJCombo.Text.Replace("'", "''") + "'";
-            }
-            sql = "select Class_Name from Student_Mess where year_id=? and year_no=? and test_type=? " + where +
-                " group by Class_Name order by Class_Name";
-            cmd = new System.Data.OleDb.OleDbCommand(sql,
-                       mainFrm.DB.dbconn);
-            cmd.Parameters.Add("@year_id", System.Data.OleDb.OleDbType.WChar, 2);
-            cmd.Parameters.Add("@year_no", System.Data.OleDb.OleDbType.WChar, 1);
-            cmd.Parameters.Add("@test_type", System.Data.OleDb.OleDbType.WChar, 30);
-            cmd.Parameters["@year_id"].Value = mainFrm.test_tbl.year_id;
-            cmd.Parameters["@year_no"].Value = mainFrm.test_tbl.year_no;
-            cmd.Parameters["@test_type"].Value = mainFrm.test_tbl.test_type;
-            System.Data.OleDb.OleDbDataAdapter oAdapter = new System.Data.OleDb.OleDbDataAdapter();
-            System.Data.DataTable oTable = new System.Data.DataTable();
-            oAdapter.SelectCommand = cmd;
-            oAdapter.Fill(oTable);
-            BJCombo.Items.Clear();
-            int n = 0;
-            string rowv;
-            foreach (System.Data.DataRow orow in oTable.Rows)
-            {
-                n = n + 1;
-                rowv = Convert_Cls.get_fieldvalue_str(orow["Class_Name"]);
-                if (rowv.Length<1)
-                {
-                    rowv = "NULL";
-                }
-                if (n == 1)
-                {
-                    BJCombo.Text = rowv;
-                }
-                    BJCombo.Items.Add(rowv);
-            }
-
-
-        }
-
-        public void getXB()
-        {
-            string sql = "";
-            System.Data.OleDb.OleDbCommand cmd;
-            string where = "";
-            if (XYCheckBox.Checked == true)
-            {
-                where = " and Acad_Name='" + XYCombo.Text.Replace("'", "''") + "'";
-            }
-            else
-                where = "";
-            sql = "select Depa_Name from Student_Mess where year_id=? and year_no=? and test_type=? " + where +
-                " group by Depa_Name order by Depa_Name";
-            cmd = new System.Data.OleDb.OleDbCommand(sql,
-                       mainFrm.DB.dbconn);
-            cmd.Parameters.Add("@year_id", System.Data.OleDb.OleDbType.WChar, 2);
-            cmd.Parameters.Add("@year_no", System.Data.OleDb.OleDbType.WChar, 1);
-            cmd.Parameters.Add("@test_type", System.Data.OleDb.OleDbType.WChar, 30);
-            cmd.Parameters["@year_id"].Value = mainFrm.test_tbl.year_id;
-            cmd.Parameters["@year_no"].Value = mainFrm.test_tbl.year_no;
-            cmd.Parameters["@test_type"].Value = mainFrm.test_tbl.test_type;
-            System.Data.OleDb.OleDbDataAdapter oAdapter = new System.Data.OleDb.OleDbDataAdapter();
-            System.Data.DataTable oTable = new System.Data.DataTable();
-            oAdapter.SelectCommand = cmd;
-            oAdapter.Fill(oTable);
-            XBCombo.Items.Clear();
-            int n = 0;
-            string rowv;
-            foreach (System.Data.DataRow orow in oTable.Rows)
-            {
-                n = n + 1;
-                rowv = Convert_Cls.get_fieldvalue_str(orow["Depa_Name"]);
-                if (rowv.Length<1)
-                {
-                    rowv = "NULL";
-                }
-                if (n == 1)
-                {
-                    XBCombo.Text = rowv;
-                }
-                XBCombo.Items.Add(rowv);
-            }
-
-
-        }
-
-        public string getWhere()
-        {
-            string where = "";
-            try
-            {
-                if (XYCheckBox.Checked == true)
-                {
-                    if (XYCombo.Text.Equals("NULL"))
-                    {
-                        where = " and (len(Acad_Name)<1 or acad_name is null)";
-                    }
-                    else
-                    {
-                        where = " and Acad_Name='" + XYCombo.Text.Replace("'", "''") + "'";
-                    }
-                }
-                if (XBCheckBox.Checked == true)
-                {
-                    if (XBCombo.Text.Equals("NULL"))
-                    {
-                        where = where + " and (len(Depa_Name)<1 or Depa_Name is null)";
-                    }
-                    else
-                    { 
-                        where = where + " and Depa_Name='" + XBCombo.Text.Replace("'", "''") + "'";
-                    }
-                }
-                if (ZYCheckBox.Checked == true)
-                {
-                    if (ZYCombo.Text.Equals("NULL"))
-                    {
-                        where = where + " and (len(Spec_Name)<1 or Spec_Name is null)";
-                    }
-                    else
-                    { 
-                        where = where + " and Spec_Name='" + ZYCombo.Text.Replace("'", "''") + "'";
-                    }
-                }
-                if (NJCheckBox.Checked == true)
-                {
-                    if (NJCombo.Text.Equals("NULL"))
-                    {
-                        where = where + " and (len(Grade_Name)<1 or Grade_Name is null)";
-                    }
-                    else
-                    { 
-                        where = where + " and Grade_Name='" + NJCombo.Text.Replace("'", "''") + "'";
-                    }
-                }
-                if (BJCheckBox.Checked == true)
-                {
-                    if (BJCombo.Text.Equals("NULL"))
-                    {
-                        where = where + " and (len(Class_Name)<1 or Class_Name is null)";
-                    }
-                    else
-                    {
-                        where = where + " and Class_Name='" + BJCombo.Text.Replace("'", "''") + "'";
-                    }
-                }
-                switch (fwdlist.Text)
-                {
-                    case "可安排考生":
-                        where += " and toll_flag=true ";
-                        break;
-                    case "不安排考生":
-                        where += " and toll_flag=false ";
-                        break;
-                }
-            }
-            catch
-            {
-                where = "";
-            }
-            return where;
-        }
-
-        private void XYCheckBox_CheckedChanged(object sender, EventArgs e)
-        {
-            getXY(); //取学院
-        }
-
-        private void XBCheckBox_CheckedChanged(object sender, EventArgs e)
-        {
-            getXB(); //取系别
-        }
-
-        private void ZYCheckBox_CheckedChanged(object sender, EventArgs e)
-        {
-            getZY(); //取专业
-        }
-
-        private void NJCheckBox_CheckedChanged(object sender, EventArgs e)
-        {
-            getNJ(); //取年级
-        }
-
-        private void BJCheckBox_CheckedChanged(object sender, EventArgs e)
-        {
-            getBJ(); //取班级
-
-        }
-        public void refresh_studview()
-        {
-            string where = this.getWhere();
-            get_studview_by_where(mainFrm.unit_tbl.unit_id,mainFrm.test_tbl.year_id,
-                   mainFrm.test_tbl.year_no,mainFrm.test_tbl.test_type,where);
-        }
-        private void FS3Btn_Click(object sender, EventArgs e)
-        {
-            refresh_studview();
-        }
-
-        public void get_studview_by_where(string unit_id, string year_id
-               , string year_no, string test_type,string where)
-        {
-            Tbl.Student_Mess_Tbl oStud = new Tbl.Student_Mess_Tbl();
-            System.Data.DataTable dt = oStud.get_Student_Mess_Tbl_dt_allstud_by_where(unit_id,
-                year_id, year_no, test_type,where, false);
-            studview.Rows.Clear();
-            if (dt == null)
-            {
-                return;
-            }
-            int row_num;
-            foreach (System.Data.DataRow orow in dt.Rows)
-            {
-                row_num =this.studview.Rows.Add();
-                studview.Rows[row_num].Cells["系别"].Value =
-                   Convert_Cls.get_fieldvalue_str(orow["depa_name"]);
-                studview.Rows[row_num].Cells["专业"].Value =
-                   Convert_Cls.get_fieldvalue_str(orow["spec_name"]) ;
-                studview.Rows[row_num].Cells["年级"].Value =
-                 Convert_Cls.get_fieldvalue_str(orow["grade_name"]);
-                studview.Rows[row_num].Cells["班别"].Value =
-                     Convert_Cls.get_fieldvalue_str(orow["class_name"]) ;
-                studview.Rows[row_num].Cells["姓名"].Value =
-                     Convert_Cls.get_fieldvalue_str(orow["stud_name"]);
-                studview.Rows[row_num].Cells["学号"].Value =
-                     Convert_Cls.get_fieldvalue_str(orow["stud_id"]);
-                studview.Rows[row_num].Cells["身份证号"].Value =
-                     Convert_Cls.get_fieldvalue_str(orow["cert_id"]);
-                studview.Rows[row_num].Cells["科目"].Value =
-                     Convert_Cls.get_fieldvalue_str(orow["course"]) ;
-                bool toll_flag = Convert_Cls.get_fieldvalue_bool(orow["toll_flag"]);
-                bool assign_flag = Convert_Cls.get_fieldvalue_bool(orow["assign_flag"]);
-                if(toll_flag)
-                {
-                    studview.Rows[row_num].Cells["可安排"].Value = "是";
-                }
-                else
-                {
-                    studview.Rows[row_num].Cells["可安排"].Value = "否";
-                }
-                if (assign_flag == true)
-                {
-                    studview.Rows[row_num].Cells["已安排考场"].Value = "是";
-                }
-                else
-                {
-                    studview.Rows[row_num].Cells["已安排考场"].Value = "否";
-                }
-                studview.Rows[row_num].Tag = orow;
-            }
-        }
-
-        private void studview_CellValueChanged(object sender, DataGridViewCellEventArgs e)
-        {
-           
-        }
-
-        private void allselbtn_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void cancelselbtn_Click(object sender, EventArgs e)
-        {
-        }
-        private void setnoapbtn_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void setapbtn_Click(object sender, EventArgs e)
-        {
-        }
         #endregion
 
-        #region 右键按钮
-        private void selall_tbtn_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                if (studview.Rows.Count > 0)
-                {
-                    for(int i=0;i<studview.Rows.Count;i++)
-                    {
-                        studview.Rows[i].Cells["选择"].Value = true;
-                    }
-                }
-            }
-            catch
-            {
-            }
-        }
-
-        private void cancelsel_tbtn_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                if (studview.Rows.Count > 0)
-                {
-                    for (int i = 0; i < studview.Rows.Count; i++)
-                    {
-                        studview.Rows[i].Cells["选择"].Value = false;
-                    }
-                }
-            }
-            catch
-            {
-            }
-        }
-
-        private void setnoap_tbtn_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                if (studview.Rows.Count > 0)
-                {
-                    int setnum = 0;
-                    int tzp_num = 0;
-                    int bj_num = 0;
-                    studview.EndEdit();
-                    for (int i = 0; i < studview.Rows.Count; i++)
-                    {
-                        System.Data.DataRow datarow = (System.Data.DataRow)studview.Rows[i].Tag;
-                       
-                        bool isselect = Convert_Cls.get_fieldvalue_bool(studview.Rows[i].Cells["选择"].FormattedValue);
-                        long lid = Convert_Cls.get_fieldvalue_long(datarow["id"]);
-                        bool assign_flag = Convert_Cls.get_fieldvalue_bool(datarow["assign_flag"]);
-                        if (isselect == true)
-                        {
-                            if(assign_flag == true)
-                            { 
-                              tzp_num++;
-                            }
-                            else
-                            {
-                                Tbl.Student_Mess_Tbl oTbl2 = new Tbl.Student_Mess_Tbl();
-                                int result = oTbl2.update_Student_Mess_Tbl_tollflag_by_lid(lid,false);
-                                if (result > 0)
-                                {
-                                    setnum++;
-                                }
-                                else
-                                {
-                                    bj_num++;
-                                }
-                            }
-
-                        }
-                    }
-                    string msg = "有" + setnum + "位学生已设为暂不安排考试；\r\n有" + tzp_num + "位考生已安排考试，所以不能设为暂不安排；\r\n有" + bj_num + "位考生设置时发生异常。";
-                    this.msg_box_information(msg,1);
-                    this.refresh_studview();
-                }
-            }
-            catch(System.Exception ex)
-            {
-                System.Windows.Forms.MessageBox.Show(ex.Message);
-            }
-        }
-        private void setap_tbtn_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                if (studview.Rows.Count > 0)
-                {
-                    int setnum = 0;
-                    int tzp_num = 0;
-                    int bj_num = 0;
-                    for (int i = 0; i < studview.Rows.Count; i++)
-                    {
-                        System.Data.DataRow datarow = (System.Data.DataRow)studview.Rows[i].Tag;
-                        studview.EndEdit();
-                        bool isselect = Convert_Cls.get_fieldvalue_bool(studview.Rows[i].Cells["选择"].FormattedValue);
-                        long lid = Convert_Cls.get_fieldvalue_long(datarow["id"]);
-                        bool assign_flag = Convert_Cls.get_fieldvalue_bool(datarow["assign_flag"]);
-                        if (isselect == true)
-                        {
-                            if (assign_flag == true)
-                            {
-                                tzp_num++;
-                            }
-                            else
-                            {
-                                Tbl.Student_Mess_Tbl oTbl2 = new Tbl.Student_Mess_Tbl();
-                                int result = oTbl2.update_Student_Mess_Tbl_tollflag_by_lid(lid, true);
-                                if (result > 0)
-                                {
-                                    setnum++;
-                                }
-                                else
-                                {
-                                    bj_num++;
-                                }
-                            }
-                        }
-                    }
-                    string msg = "有" + setnum + "位学生已设为可安排考试；\r\n有" + tzp_num + "位考生已安排考试，所以不能修改；\r\n有" + bj_num + "位考生设置时发生异常。";
-                    this.msg_box_information(msg,1);
-                    this.refresh_studview();
-                }
-            }
-            catch (System.Exception ex)
-            {
-                System.Windows.Forms.MessageBox.Show(ex.Message);
-            }
-        }
-
-        private void allsetap_tbtn_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                int setnum = 0;
-                Tbl.Student_Mess_Tbl oTbl = new Tbl.Student_Mess_Tbl();
-                setnum = oTbl.update_Student_Mess_Tbl_alltollflag(false, true);
-
-                string msg = "有" + setnum + "位学生已设为可安排考试。";
-                this.msg_box_information(msg,1);
-                this.refresh_studview();
-            }
-            catch (System.Exception ex)
-            {
-                System.Windows.Forms.MessageBox.Show(ex.Message);
-            }
-
-        }
-
-        private void setallnoap_tbtn_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                int setnum = 0;
-                Tbl.Student_Mess_Tbl oTbl = new Tbl.Student_Mess_Tbl();
-                setnum = oTbl.update_Student_Mess_Tbl_alltollflag(false, false);
-
-                string msg = "有" + setnum + "位学生已设为暂不安排考试。";
-                this.msg_box_information(msg,1);
-                this.refresh_studview();
-            }
-            catch (System.Exception ex)
-            {
-                System.Windows.Forms.MessageBox.Show(ex.Message);
-            }
-
-        }
-        #endregion
-
-        private void noapstud_set_frm_Load(object sender, EventArgs e)
-        {
-           
-            this.init_icon();
-        }
-
-        private void studview_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
-        {
-            using (System.Drawing.SolidBrush oBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black))
-            {
-                e.Graphics.DrawString(Convert.ToString(e.RowIndex + 1, System.Globalization.CultureInfo.CurrentUICulture),
-                   e.InheritedRowStyle.Font ?? Control.DefaultFont, oBrush, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 4);
-            }
-        }
-
-        private void 选择选中考生ToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                if (studview.SelectedRows.Count > 0)
-                {
-                    for (int i = 0; i < studview.SelectedRows.Count; i++)
-                    {
-                        studview.SelectedRows[i].Cells["选择"].Value = true;
-                    }
-                }
-            }
-            catch
-            {
-            }
-        }
-
-        private void 取消选择选中考生ToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                if (studview.SelectedRows.Count > 0)
-                {
-                    for (int i = 0; i < studview.SelectedRows.Count; i++)
-                    {
-                        studview.SelectedRows[i].Cells["选择"].Value = false;
-                    }
-                }
-            }
-            catch
-            {
-            }
-        }
+        private System.Windows.Forms.ComboBox BJCombo;
+        private System.Windows.Forms.CheckBox BJCheckBox;
+        private System.Windows.Forms.ComboBox NJCombo;
+        private System.Windows.Forms.CheckBox NJCheckBox;
+        private System.Windows.Forms.ComboBox ZYCombo;
+        private System.Windows.Forms.CheckBox ZYCheckBox;
+        private System.Windows.Forms.ComboBox XBCombo;
+        private System.Windows.Forms.CheckBox XBCheckBox;
+        private System.Windows.Forms.ComboBox XYCombo;
+        private System.Windows.Forms.CheckBox XYCheckBox;
+        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.DataGridView studview;
+        private System.Windows.Forms.ToolStrip toolStrip1;
+        private System.Windows.Forms.ToolStripLabel selall_tbtn;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
+        private System.Windows.Forms.ToolStripLabel cancelsel_tbtn;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
+        private System.Windows.Forms.ToolStripLabel setnoap_tbtn;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
+        private System.Windows.Forms.ToolStripLabel setap_tbtn;
+        private System.Windows.Forms.ToolStripSeparator toolStripLabel5;
+        private System.Windows.Forms.ToolStripLabel allsetap_tbtn;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
+        private System.Windows.Forms.ToolStripLabel setallnoap_tbtn;
+        private System.Windows.Forms.Button FS3Btn;
+        private System.Windows.Forms.DataGridViewTextBoxColumn 系别;
+        private System.Windows.Forms.DataGridViewTextBoxColumn 专业;
+        private System.Windows.Forms.DataGridViewTextBoxColumn 年级;
+        private System.Windows.Forms.DataGridViewTextBoxColumn 班别;
+        private System.Windows.Forms.DataGridViewTextBoxColumn 学号;
+        private System.Windows.Forms.DataGridViewTextBoxColumn 姓名;
+        private System.Windows.Forms.DataGridViewTextBoxColumn 身份证号;
+        private System.Windows.Forms.DataGridViewTextBoxColumn 科目;
+        private System.Windows.Forms.DataGridViewTextBoxColumn 可安排;
+        private System.Windows.Forms.DataGridViewTextBoxColumn 已安排考场;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn 选择;
+        private System.Windows.Forms.ComboBox fwdlist;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.ContextMenuStrip select_menu;
+        private System.Windows.Forms.ToolStripMenuItem 选择选中考生ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 取消选择选中考生ToolStripMenuItem;
 
     }
 }
