@@ -210,6 +210,7 @@ namespace 新版校级报名管理系统.Interface
         public static bool DecryptFile(string filefullname)
         {
             string savePath = get_file_tmpname(filefullname);
+            bool decrypted = false;
             try
             {
                 DESCryptoServiceProvider des = new DESCryptoServiceProvider();//声明des对象
@@ -252,7 +253,7 @@ namespace 新版校级报名管理系统.Interface
                 fr.Close();//close file to save
                 cs.Close();
                 ms.Close();
-                
+                decrypted = true;
                 return true;
             }
             catch
@@ -263,7 +264,8 @@ namespace 新版校级报名管理系统.Interface
             {
                 try
                 {
-                    File.Copy(savePath, filefullname, true);
+                    if (decrypted)
+                        File.Copy(savePath, filefullname, true);
                     File.Delete(savePath);
 
                 }

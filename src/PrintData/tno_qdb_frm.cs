@@ -1191,8 +1191,10 @@ namespace 新版校级报名管理系统.PrintData
 				if(p_frm.saveDlg.ShowDialog()==DialogResult.OK)
 				{
 					ppce.save_path=p_frm.saveDlg.SelectedPath;
+					PrintController old_controller=Document.PrintController;
 					Document.PrintController=ppce;
 					Document.Print();
+					Document.PrintController=old_controller;
 				}
 			}	
 			private void Stripbutton1_Click(object sender, System.EventArgs e)
