@@ -68,7 +68,7 @@ namespace 新版校级报名管理系统.Interface
         public void OpenAccess()
         {
             string strcon = "";
-            strcon = "provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + AppDomain.CurrentDomain.BaseDirectory.ToString() + "/DB/SchoolDB.mdb;";
+            strcon = "provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + AppDomain.CurrentDomain.BaseDirectory + "/DB/SchoolDB.mdb;";
             dbconn = new OleDbConnection(strcon);
             dbconn.Open();
         }

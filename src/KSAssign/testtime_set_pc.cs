@@ -333,8 +333,7 @@ namespace 新版校级报名管理系统.KSAssign
 
         private void kspcview_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
-            Int32 rowNumber = 1;
-            rowNumber = e.RowIndex + 1; //获取行号
+            Int32 rowNumber = e.RowIndex + 1; //获取行号
 
             using (SolidBrush b = new SolidBrush(Color.Black))
             {
@@ -344,8 +343,7 @@ namespace 新版校级报名管理系统.KSAssign
 
         private void testnoview_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
-            Int32 rowNumber = 1;
-            rowNumber = e.RowIndex + 1; //获取行号
+            Int32 rowNumber = e.RowIndex + 1; //获取行号
 
             using (SolidBrush b = new SolidBrush(Color.Black))
             {
@@ -355,8 +353,7 @@ namespace 新版校级报名管理系统.KSAssign
 
         private void kstimeview_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
-            Int32 rowNumber = 1;
-            rowNumber = e.RowIndex + 1; //获取行号
+            Int32 rowNumber = e.RowIndex + 1; //获取行号
 
             using (SolidBrush b = new SolidBrush(Color.Black))
             {

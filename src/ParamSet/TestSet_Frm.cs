@@ -385,7 +385,7 @@ namespace 新版校级报名管理系统.ParamSet
                             Tbl.Unit_Mess_Tbl r_unit = new Tbl.Unit_Mess_Tbl();
                             Tbl.Unit_Mess_Tbl r2 = new Tbl.Unit_Mess_Tbl();
                             r_unit.init_row((DataRow)unitview.Rows[row_idx].Tag);
-                            r2.init_row((DataGridViewRow)unitview.Rows[row_idx]);
+                            r2.init_row(unitview.Rows[row_idx]);
                             r2.ID = r_unit.ID;
                             r2.prov_id = r_unit.prov_id;
                             string p = "^[1-9][0-9]{5}";

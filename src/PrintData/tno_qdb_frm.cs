@@ -936,7 +936,7 @@ namespace 新版校级报名管理系统.PrintData
 				InitializePrintPreviewDialog();
 				try 
 				{
-					((Form)pPreviewDlg).WindowState = FormWindowState.Maximized;	
+					pPreviewDlg.WindowState = FormWindowState.Maximized;	
 					pPreviewDlg.ShowDialog();
 				}				
 				catch
@@ -1085,7 +1085,7 @@ namespace 新版校级报名管理系统.PrintData
 				InitializePrintPreviewDialog_photo();
 				try
 				{
-					((Form)pPreviewDlg).WindowState = FormWindowState.Maximized;
+					pPreviewDlg.WindowState = FormWindowState.Maximized;
 					pPreviewDlg.ShowDialog();
 				}				
 				catch

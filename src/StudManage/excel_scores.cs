@@ -368,7 +368,7 @@ namespace 新版校级报名管理系统.StudManage
                     detail_NO = 3;//学校代码出错
                 }
                 string KS_type = Convert_Cls.get_fieldvalue_str(row["考试类型"]);
-                if (KS_type.ToString().Length < 3 && suc == 1)
+                if (KS_type.Length < 3 && suc == 1)
                 {
                     suc = -1;
                     detail_NO = 4;//考试类型出错

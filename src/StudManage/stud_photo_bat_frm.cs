@@ -330,12 +330,12 @@ namespace 新版校级报名管理系统.StudManage
                     {
                         Bitmap boxlabel = new Bitmap(pbox.Width, pbox.Height);
                         pbox.Refresh();
-                        Graphics g = Graphics.FromImage((Image)boxlabel);
+                        Graphics g = Graphics.FromImage(boxlabel);
                         string prestr = "";
                         g.Clear(Color.FromArgb(195, 0, 0));
                         prestr = "未有相片";
                         g.DrawImage(DrawLableBar(prestr, pbox.Width, pbox.Height), 5, 3);
-                        pbox.Image = (Image)boxlabel;
+                        pbox.Image = boxlabel;
                     }
 
                     pbox.Refresh();
@@ -352,7 +352,7 @@ namespace 新版校级报名管理系统.StudManage
         private System.Drawing.Image DrawLableBar(string prestr, int wid, int hei)
         {
             Bitmap boxlabel = new Bitmap(wid, hei);
-            Graphics g = Graphics.FromImage((Image)boxlabel);
+            Graphics g = Graphics.FromImage(boxlabel);
             SolidBrush sobbrush = new SolidBrush(Color.White);
             Font font_ = new Font("Times New Roman", (float)12, FontStyle.Bold);
             int lx = 0;

@@ -1300,13 +1300,11 @@ namespace 新版校级报名管理系统.StudManage
                 {
                     case 1:
                         Student_Mess_Tbl stud_tbl = new Student_Mess_Tbl();
-                        int rslt = stud_tbl.delete_Student_Mess_Tbl_dt(unit_id, year_id, year_no, test_type);
-                        result = rslt;
+                        result = stud_tbl.delete_Student_Mess_Tbl_dt(unit_id, year_id, year_no, test_type);
                         break;
                     case 2:
                         Student_Mess_Tbl stud_tbl2 = new Student_Mess_Tbl();
-                        int rslt2 = stud_tbl2.delete_Student_Mess_Tbl_dt(unit_id, year_id, year_no, test_type,false);
-                        result = rslt2;
+                        result = stud_tbl2.delete_Student_Mess_Tbl_dt(unit_id, year_id, year_no, test_type,false);
                         break;
                     default:
                         result = 0;

@@ -568,7 +568,7 @@ namespace 新版校级报名管理系统.Updata
                 ksdtime_cls ksd;
                 for (int j = 0; j < mainFrm.course_tbl.test_time_list.Count; j++)
                 {
-                    ksd = (ksdtime_cls)mainFrm.course_tbl.test_time_list[j];
+                    ksd = mainFrm.course_tbl.test_time_list[j];
                     if (ksd.TEST_DATE == Format_Cls.format_datetime(date, 1) && ksd.TEST_TIME == Format_Cls.format_datetime(time, 7))
                     {
                         break;
@@ -581,7 +581,7 @@ namespace 新版校级报名管理系统.Updata
                 count++;
                 if (mainFrm.course_tbl.test_time_list.Count > count)
                 {
-                    ksdtime_cls ksd_reserve = (ksdtime_cls)mainFrm.course_tbl.test_time_list[count];
+                    ksdtime_cls ksd_reserve = mainFrm.course_tbl.test_time_list[count];
                     LabMsg_Tbl lab_tbl = new LabMsg_Tbl();
                     System.Data.DataTable lab_da = new DataTable();
                     lab_da = lab_tbl.get_LabMsg_Tbl_dt_canap(mainFrm.unit_tbl.unit_id, mainFrm.test_tbl.year_id, mainFrm.test_tbl.year_no, mainFrm.test_tbl.test_type);

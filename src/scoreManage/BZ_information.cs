@@ -228,7 +228,7 @@ namespace 新版校级报名管理系统.scoreManage
         {
             try
             {
-                string cur_pc = pc_combo.Text.ToString();
+                string cur_pc = pc_combo.Text;
                 if (cur_pc.Equals("尚未申请"))
                 {
                     BZ_Apply_time = Convert_Cls.get_fieldvalue_dtime("2000-1-1");

@@ -232,7 +232,7 @@ namespace 新版校级报名管理系统.scoreManage
                     detail_NO = 2;
                  }
                 string ex_stud_no = Regex.Replace(Convert_Cls.get_fieldvalue_str(row["学号"]).Trim(), @"\s+", "");
-                if (ex_stud_no.ToString().Length < 5 && re == 1)
+                if (ex_stud_no.Length < 5 && re == 1)
                 {
                     re = -1;
                     detail_NO = 3;
