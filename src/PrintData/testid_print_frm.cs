@@ -866,17 +866,8 @@ namespace 新版校级报名管理系统.PrintData
             p2 = new Point(105, 300);
             e.Graphics.DrawLine(pen1, p1, p2);
 
-            if (byclasschbox.Checked)
-            {
-                //如果按班打印，对源数据按班别进行排序，否则会出现空白页
-                DataTable newdt = stud_dt.Clone();
-                DataRow[] rows = stud_dt.Select("1=1", "acad_name, depa_name, spec_name, grade_name, class_name");
-                for (int i = 0; i < rows.Length; i++)
-                {
-                    newdt.ImportRow(rows[i]);
-                }
-                stud_dt = newdt;
-            }
+            //如果按班打印，对源数据按班别进行排序，否则会出现空白页
+            sort_stud_dt_by_class();
             for (int h = 1; h <= 3; h++)
             {
                 for (int w = 1; w <= 2; w++)
