@@ -211,5 +211,16 @@ namespace SchoolBM.Tests
             Assert.Equal("机房一、机房二", bindview.Rows[0].Cells["实验室列表"].Value);
             Assert.Equal(70, bindview.Rows[0].Cells["总人数"].Value);
         }
+
+        //数据库字段加密：同一内容两次加密得到不同的密文，都能解回原文
+        [Fact]
+        public void dbfield_encode_gives_a_new_ciphertext_each_time_and_decodes_back()
+        {
+            string a = Convert_Cls.get_fieldvalue_str_dbfield_encode("张三 ");
+            string b = Convert_Cls.get_fieldvalue_str_dbfield_encode("张三 ");
+            Assert.NotEqual(a, b);
+            Assert.Equal("张三", Convert_Cls.get_fieldvalue_str_dbfield_decode(a));
+            Assert.Equal("张三", Convert_Cls.get_fieldvalue_str_dbfield_decode(b));
+        }
     }
 }
