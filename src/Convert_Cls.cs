@@ -82,13 +82,13 @@ namespace 新版校级报名管理系统 {
 
 		public static string get_fieldvalue_str_dbfield_encode(object obj)	//字符串结尾部分的空格被截除，以缩减存储数据和回传数
 		{										//据的长度；字符串开始部分的空格原样保留
-			try{return DES.EncodeDES("CHANGEME",Convert.ToString(obj).TrimEnd());}
+			try{return DES.EncodeDES(CONST_CLASS.DATADB_FIELD_KEY,Convert.ToString(obj).TrimEnd());}
 			catch{return "";}
 		}
 
 		public static string get_fieldvalue_str_dbfield_decode(object obj)	//字符串结尾部分的空格被截除，以缩减存储数据和回传数
 		{										//据的长度；字符串开始部分的空格原样保留
-			try{return DES.DecodeDES("CHANGEME",Convert.ToString(obj).TrimEnd());}
+			try{return DES.DecodeDES(CONST_CLASS.DATADB_FIELD_KEY,Convert.ToString(obj).TrimEnd());}
 			catch{return "";}
 		}
 	}

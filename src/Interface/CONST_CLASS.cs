@@ -14,8 +14,8 @@ namespace 新版校级报名管理系统.Interface
         /// </summary>
         public const string XML_KSDATA_FILE_KEY = "KEY_XML1";
         /// <summary>
-        /// 数据库字段所用的密钥
+        /// 数据库字段所用的密钥，取自程序配置文件 appSettings 中的 DATADB_FIELD_KEY
         /// </summary>
-        public const string DATADB_FIELD_KEY = "KEY_DB01";
+        public static readonly string DATADB_FIELD_KEY = System.Configuration.ConfigurationManager.AppSettings["DATADB_FIELD_KEY"];
     }
 }
